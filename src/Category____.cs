@@ -65,7 +65,7 @@ namespace カテゴリページ更新君
             }
 
 
-            Marshal.ReleaseComObject(doc);
+            if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
             if (Form1.Gstop) return;
 
         }
@@ -152,7 +152,7 @@ namespace カテゴリページ更新君
 
 
             Form1.Cn.Close();
-            Marshal.ReleaseComObject(doc);
+            if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
 
         }
 
@@ -372,7 +372,7 @@ namespace カテゴリページ更新君
 
             Form1.Cn.Close();
 
-            Marshal.ReleaseComObject(doc);
+            if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
 
         }
 

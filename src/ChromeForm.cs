@@ -227,7 +227,7 @@ namespace カテゴリページ更新君
 
             // Parses the captured source with MSHTML so the element can be looked up by ID. If
             // ratShopId is only text and not an element id, elm is null and the next line throws.
-            HTMLDocument doc = (HTMLDocument)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("25336920-03F9-11CF-8FD0-00AA00686F13")));
+            HTMLDocument doc = new HTMLDocument();
             IHTMLDocument2 doc2 = (IHTMLDocument2)doc;
             doc2.write(HTML);
             IHTMLElement elm = doc.getElementById("ratShopId");

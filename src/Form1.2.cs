@@ -60,6 +60,34 @@ namespace カテゴリページ更新君
     }
 
     /// <summary>
+    /// カテゴリ詳細のXML
+    /// </summary>
+    public class category
+    {
+    }
+
+    /// <summary>
+    /// カテゴリ取得結果のXML
+    /// </summary>
+    public class categoryGetResult
+    {
+    }
+
+    /// <summary>
+    /// カテゴリ更新結果のXML
+    /// </summary>
+    public class categoryUpdateResult
+    {
+    }
+
+    /// <summary>
+    /// メッセージのXML
+    /// </summary>
+    public class resultMessage
+    {
+    }
+
+    /// <summary>
     /// エラーメッセージのXML
     /// </summary>
     public class errorMessages

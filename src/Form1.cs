@@ -52,9 +52,9 @@ namespace カテゴリページ更新君
             CellToolTip.ShowAlways = true;
             CellToolTip.Draw += new DrawToolTipEventHandler(CellToolTip_Draw);
             CellToolTip.Popup += new PopupEventHandler(CellToolTip_Popup);
-            object toolTipControl = dataGridView1.GetType().GetField("toolTipControl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dataGridView1);
-            System.Reflection.FieldInfo toolTipSetting = toolTipControl.GetType().GetField("toolTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            toolTipSetting.SetValue(toolTipControl, CellToolTip);
+            object toolTipControl = dataGridView1.GetType().GetField("toolTipControl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(dataGridView1);
+            System.Reflection.FieldInfo toolTipSetting = toolTipControl?.GetType().GetField("toolTip", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            toolTipSetting?.SetValue(toolTipControl, CellToolTip);
 
             //表示のちらつき防止
             System.Type type = typeof(DataGridView);
@@ -288,7 +288,7 @@ namespace カテゴリページ更新君
             {
                 dataGridView1.EndEdit();
                 dataGridView1.CurrentCell = null;
-                if (dataGridView1.CurrentCell == null)
+                if (dataGridView1.CurrentCell == null && dataGridView1.RowCount > 0)
                 {
                     dataGridView1.CurrentCell = dataGridView1[0, dataGridView1.RowCount - 1];
                     dataGridView1.CurrentCell = dataGridView1[0, 0];
@@ -1208,7 +1208,7 @@ namespace カテゴリページ更新君
                     {
                         dataGridView1.Rows[e.RowIndex].ErrorText = dataGridView1["error", e.RowIndex].Value.ToString();
                     }
-                    if (dataGridView1["ステータス", e.RowIndex].Value.ToString() =="非表示")
+                    if (dataGridView1["ステータス", e.RowIndex].Value.ToString() =="1")
                     {
                         dataGridView1["カテゴリ名", e.RowIndex].Style.BackColor = Color.LightCyan;
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -28,7 +29,7 @@ namespace カテゴリページ更新君
             // Setting this is process-wide and affects every later WebRequest.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             WebRequest req =
-            WebRequest.Create("https://tagapi.example/tagparse/convert");
+            WebRequest.Create(ConfigurationManager.AppSettings["TagApiUrl"]);
             //メソッドをPOSTに
             req.Method = "POST";
             //送信するデータの長さを指定
