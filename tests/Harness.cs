@@ -87,6 +87,7 @@ namespace カテゴリページ更新君.Tests
 
         public static void Tick()
         {
+            handled.RemoveWhere(f => !f.Visible);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Modal || !f.Visible || handled.Contains(f)) continue;

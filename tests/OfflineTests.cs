@@ -102,12 +102,15 @@ namespace カテゴリページ更新君.Tests
                 using (var app = new App())
                 {
                     app.Category("靴", "11", 1);
+                    app.Category("鞄", "10", 2);
                     var f = app.Open();
-                    app.Grid["カテゴリ名", 0].Value = "ブーツ";
+                    app.Grid.CurrentCell = app.Grid["カテゴリ名", 0];
+                    app.Grid.BeginEdit(true);
+                    app.Grid.EditingControl.Text = "ブーツ";
                     app.Grid.Columns["カテゴリ名"].Width = 210;
                     f.Width = 820;
                     f.Close();
-                    Assert.Equal("ブーツ", app.Query("SELECT [カテゴリ名] FROM category").Rows[0][0]);
+                    Assert.Equal("ブーツ", app.Query("SELECT [カテゴリ名] FROM category WHERE [No]='11'").Rows[0][0]);
                     Assert.Equal(210L, app.Query("SELECT * FROM ColumnWidth").Rows[0]["カテゴリ名"]);
                     Assert.Equal("820", Read(Path.Combine(app.Dir, "s.shop")).Replace("§§", "\n").Split('\n')[1]);
                 }
@@ -256,11 +259,12 @@ namespace カテゴリページ更新君.Tests
                     Assert.Equal(true, app.Query("SELECT favorite FROM category WHERE [No]='12'").Rows[0][0]);
                     App.Do(app.Form, "お気に入り絞込ToolStripMenuItem_Click");
                     Assert.Equal(1, g.RowCount);
-                    g.CurrentCell = g["カテゴリ名", 0];
-                    App.Do(app.Form, "お気に入り削除ToolStripMenuItem_Click");
-                    Assert.Equal(false, app.Query("SELECT favorite FROM category WHERE [No]='12'").Rows[0][0]);
+                    Assert.Equal("帽子", g["カテゴリ名", 0].Value);
                     App.Do(app.Form, "フィールタ解除ToolStripMenuItem_Click");
                     Assert.Equal(3, g.RowCount);
+                    g.CurrentCell = g["カテゴリ名", 2];
+                    App.Do(app.Form, "お気に入り削除ToolStripMenuItem_Click");
+                    Assert.Equal(false, app.Query("SELECT favorite FROM category WHERE [No]='12'").Rows[0][0]);
                 }
             });
         }
@@ -307,9 +311,9 @@ namespace カテゴリページ更新君.Tests
                     Assert.All(g.SelectedCells.Cast<DataGridViewCell>(), c => Assert.Equal(col, c.ColumnIndex));
 
                     g.ClearSelection();
-                    Assert.StartsWith("ダブルクリックにて編集画面にする。", g.ToolTip("カテゴリ説明文上", 1));
-                    Assert.StartsWith("禁止タグがあります！", g.ToolTip("スマートフォン用カテゴリ説明文", 0));
-                    Assert.Equal("", g.ToolTip("メイン画像URL", 0));
+                    Assert.StartsWith("ダブルクリックにて編集画面にする。", g.ToolTip(app.Form, "カテゴリ説明文上", 1));
+                    Assert.StartsWith("禁止タグがあります！", g.ToolTip(app.Form, "スマートフォン用カテゴリ説明文", 0));
+                    Assert.Equal("", g.ToolTip(app.Form, "メイン画像URL", 0));
                 }
             });
         }
@@ -383,12 +387,15 @@ namespace カテゴリページ更新君.Tests
                 .Invoke(form, new object[] { g, new DataGridViewCellEventArgs(g.Columns[column].Index, row) });
         }
 
-        /// <summary>The tooltip text the grid asks Form1 for.</summary>
-        public static string ToolTip(this DataGridView g, string column, int row)
+        /// <summary>The tooltip text Form1 gives when the grid asks for one.</summary>
+        public static string ToolTip(this DataGridView g, Form1 form, string column, int row)
         {
-            var cell = g[column, row];
-            return (string)typeof(DataGridViewCell).GetMethod("GetToolTipText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(cell, new object[] { row });
+            // Mono's internal constructor takes the row before the column.
+            var e = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { "", row, g.Columns[column].Index }, null);
+            typeof(Form1).GetMethod("dataGridView1_CellToolTipTextNeeded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form, new object[] { g, e });
+            return e.ToolTipText;
         }
     }
 }

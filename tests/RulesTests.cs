@@ -201,6 +201,7 @@ namespace カテゴリページ更新君.Tests
                     Assert.Equal(2, Form1.backupD.Count);
 
                     s = Search(app, "ステータス", 1);
+                    Control<CheckBox>(s, "checkseiki").Checked = false;
                     Control<ComboBox>(s, "comboBox1").SelectedValue = "0";
                     Control<ComboBox>(s, "comboBox2").SelectedValue = "1";
                     App.Do(s, "replaceB_Click");
