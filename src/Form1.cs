@@ -226,10 +226,11 @@ namespace カテゴリページ更新君
                     cmbros.ValueMember = "Value";
                     cmbros.DisplayMember = "Display";
 
-                    dataGridView1.Columns.Insert(dataGridView1.Columns[カラム名].Index, cmbros);
-
-
+                    // 再取得後は前の列が先頭に残るので、テーブルの列順の位置に入れ直す
                     dataGridView1.Columns.Remove(カラム名);
+
+
+                    dataGridView1.Columns.Insert(Mtable.Columns[カラム名].Ordinal, cmbros);
 
                     //DataGridView一覧の対象該当カラムと入れ替えていく。
                     cmbros.Name = カラム名;
