@@ -135,6 +135,8 @@ namespace CefSharp.WinForms
             page.LoadHtml(html);
             Address = url;
             view.Text = TextOf(page.DocumentNode).Replace("\r\n", "\n").Replace("\n", "\r\n");
+            // Mono does not lay the docked text box out again when this control is docked into the form.
+            PerformLayout();
             FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(url));
         }
 
