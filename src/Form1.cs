@@ -1159,8 +1159,8 @@ namespace カテゴリページ更新君
 
         private void お気に入り絞込ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Mbin.Filter = "favorite=true";
             dataGridView1.CurrentCell = null;
+            Mbin.Filter = "favorite=true";
         }
 
         private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
@@ -1371,8 +1371,8 @@ namespace カテゴリページ更新君
 
         private void 更新処理エラー絞込ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Mbin.Filter = "error<>''";
             dataGridView1.CurrentCell = null;
+            Mbin.Filter = "error<>''";
         }
 
         private void dataGridView1_KeyDown(object sender, KeyEventArgs e)

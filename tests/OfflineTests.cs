@@ -254,6 +254,11 @@ namespace カテゴリページ更新君.Tests
                 using (var app = ThreeRows())
                 {
                     var g = app.Grid;
+                    g.CurrentCell = g["カテゴリ名", 1];
+                    g.BeginEdit(true);
+                    App.Do(app.Form, "お気に入り絞込ToolStripMenuItem_Click");
+                    Assert.Equal(0, g.RowCount);
+                    App.Do(app.Form, "フィールタ解除ToolStripMenuItem_Click");
                     g.CurrentCell = g["カテゴリ名", 2];
                     App.Do(app.Form, "お気に入り追加ToolStripMenuItem_Click");
                     Assert.Equal(true, app.Query("SELECT favorite FROM category WHERE [No]='12'").Rows[0][0]);
@@ -298,6 +303,11 @@ namespace カテゴリページ更新君.Tests
                 using (var app = ThreeRows())
                 {
                     var g = app.Grid;
+                    g.CurrentCell = g["カテゴリ名", 1];
+                    g.BeginEdit(true);
+                    App.Do(app.Form, "更新処理エラー絞込ToolStripMenuItem_Click");
+                    Assert.Equal(0, g.RowCount);
+                    App.Do(app.Form, "フィールタ解除ToolStripMenuItem_Click");
                     g["error", 2].Value = "エラーがあり、更新されませんでした。";
                     App.Do(app.Form, "更新処理エラー絞込ToolStripMenuItem_Click");
                     Assert.Equal(1, g.RowCount);
