@@ -226,11 +226,10 @@ namespace カテゴリページ更新君
                     cmbros.ValueMember = "Value";
                     cmbros.DisplayMember = "Display";
 
-                    // 再取得後は前の列が先頭に残るので、テーブルの列順の位置に入れ直す
+                    dataGridView1.Columns.Insert(dataGridView1.Columns[カラム名].Index, cmbros);
+
+
                     dataGridView1.Columns.Remove(カラム名);
-
-
-                    dataGridView1.Columns.Insert(Mtable.Columns[カラム名].Ordinal, cmbros);
 
                     //DataGridView一覧の対象該当カラムと入れ替えていく。
                     cmbros.Name = カラム名;
@@ -369,6 +368,7 @@ namespace カテゴリページ更新君
                     Mtable.Clear();
                     Stable.Clear();
                     dataGridView1.DataSource = null;
+                    dataGridView1.Columns.Clear();
                     if (Cn.State == ConnectionState.Closed) Cn.Open();
                     OleDbCommand cmd = new OleDbCommand("DELETE FROM category", Cn);
                     cmd.ExecuteNonQuery();
@@ -1533,6 +1533,7 @@ namespace カテゴリページ更新君
                     File.Delete(AppDataPath + @"\f" + i.ToString() + ".temp");
                 }
                 dataGridView1.DataSource = null;
+                dataGridView1.Columns.Clear();
                 Mbin.DataSource = null;
                 Mtable.Clear();
                 Wtable.Clear();
@@ -1627,6 +1628,7 @@ namespace カテゴリページ更新君
             使用有無(false);
             Mtable.Clear();
             dataGridView1.DataSource = null;
+            dataGridView1.Columns.Clear();
             if (Cn.State == ConnectionState.Closed) Cn.Open();
             OleDbCommand cmd = new OleDbCommand("DELETE FROM category", Cn);
             cmd.ExecuteNonQuery();

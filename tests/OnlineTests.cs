@@ -76,6 +76,7 @@ namespace カテゴリページ更新君.Tests
                 using (new Rms(Rms.Sample("shop.json")))
                 using (var app = new App())
                 {
+                    app.Sql("INSERT INTO [COMB項目] VALUES ('目玉商品', '使用しない', '0', 0, '目玉商品0')");
                     var f = app.Open();
                     Login();
                     Dialogs.Reply(Dialogs.Result(DialogResult.Yes));
@@ -86,7 +87,7 @@ namespace カテゴリページ更新君.Tests
                     Assert.Equal(new object[] { "食品", @"食品\お菓子", @"食品\お菓子\チョコレート", @"食品\飲料", "雑貨", "旧商品" }, Column(app, "フルパス"));
                     Assert.Equal(new object[] { "0", "0", "0", "0", "0", "1" }, Column(app, "ステータス"));
                     Assert.All(Column(app, "セット番号"), v => Assert.Equal(9999L, v));
-                    Assert.Equal(Form1.Mtable.Columns["ステータス"].Ordinal, app.Grid.Columns["ステータス"].Index);
+                    Assert.Equal(Form1.Mtable.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName), app.Grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
                     Assert.False(App.Get<ComboBox>(f, "comboBox1").Visible);
                     Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x.Name == "ChromeForm");
                 }
