@@ -134,7 +134,7 @@ namespace CefSharp.WinForms
             page = new HtmlDocument();
             page.LoadHtml(html);
             Address = url;
-            view.Text = TextOf(page.DocumentNode).Replace("\r\n", "\n").Replace("\n", "\r\n");
+            view.Text = MSHTML.HTMLElement.Text(page.DocumentNode).Replace("\r\n", "\n").Replace("\n", "\r\n");
             // Mono does not lay the docked text box out again when this control is docked into the form.
             PerformLayout();
             FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(url));
@@ -200,20 +200,6 @@ namespace CefSharp.WinForms
             return url.StartsWith("https://") ? Server + url.Substring("https://".Length) : url;
         }
 
-        // The text of a node with HTML entities decoded; comments (and the doctype) give nothing.
-        internal static string TextOf(HtmlNode node)
-        {
-            if (node.NodeType == HtmlNodeType.Text) return WebUtility.HtmlDecode(((HtmlTextNode)node).Text);
-            if (node.NodeType == HtmlNodeType.Comment) return "";
-            return string.Concat(node.ChildNodes.Select(TextOf));
-        }
-
-        internal static string Attribute(HtmlNode node, string name)
-        {
-            HtmlAttribute attribute = node.Attributes[name];
-            return attribute == null ? null : WebUtility.HtmlDecode(attribute.Value);
-        }
-
         internal HtmlDocument Page
         {
             get { return page; }
@@ -226,28 +212,28 @@ namespace CefSharp.WinForms
             List<string> fields = new List<string>();
             foreach (HtmlNode n in form.Descendants().Where(n => n.NodeType == HtmlNodeType.Element))
             {
-                string name = Attribute(n, "name");
+                string name = MSHTML.HTMLElement.Attribute(n, "name");
                 if (name == null) continue;
                 string value = null;
                 if (n.Name == "input")
                 {
-                    string type = (Attribute(n, "type") ?? "text").ToLowerInvariant();
+                    string type = (MSHTML.HTMLElement.Attribute(n, "type") ?? "text").ToLowerInvariant();
                     if (type == "radio" || type == "checkbox")
                     {
-                        if (n.Attributes["checked"] != null) value = Attribute(n, "value") ?? "on";
+                        if (n.Attributes["checked"] != null) value = MSHTML.HTMLElement.Attribute(n, "value") ?? "on";
                     }
                     else if (type == "submit" || type == "button" || type == "image" || type == "reset" || type == "file")
                     {
-                        if (n == submitter) value = Attribute(n, "value") ?? "";
+                        if (n == submitter) value = MSHTML.HTMLElement.Attribute(n, "value") ?? "";
                     }
                     else
                     {
-                        value = Attribute(n, "value") ?? "";
+                        value = MSHTML.HTMLElement.Attribute(n, "value") ?? "";
                     }
                 }
                 else if (n.Name == "button")
                 {
-                    if (n == submitter) value = Attribute(n, "value") ?? "";
+                    if (n == submitter) value = MSHTML.HTMLElement.Attribute(n, "value") ?? "";
                 }
                 else if (n.Name == "select" || n.Name == "textarea")
                 {
@@ -257,10 +243,10 @@ namespace CefSharp.WinForms
                 if (value != null) fields.Add(WebUtility.UrlEncode(name) + "=" + WebUtility.UrlEncode(value));
             }
 
-            string action = Attribute(form, "action");
+            string action = MSHTML.HTMLElement.Attribute(form, "action");
             string url = string.IsNullOrEmpty(action) ? Address : new Uri(new Uri(Address), action).AbsoluteUri;
             string data = string.Join("&", fields);
-            if ((Attribute(form, "method") ?? "get").ToLowerInvariant() == "post")
+            if ((MSHTML.HTMLElement.Attribute(form, "method") ?? "get").ToLowerInvariant() == "post")
             {
                 Navigate(url, "POST", Encoding.UTF8.GetBytes(data));
             }
@@ -285,13 +271,13 @@ namespace CefSharp.WinForms
 
         public ScriptElement getElementById(string id)
         {
-            HtmlNode node = browser.Page.DocumentNode.Descendants().FirstOrDefault(n => ChromiumWebBrowser.Attribute(n, "id") == id);
+            HtmlNode node = browser.Page.DocumentNode.Descendants().FirstOrDefault(n => MSHTML.HTMLElement.Attribute(n, "id") == id);
             return node == null ? null : new ScriptElement(browser, node);
         }
 
         public ScriptElement[] getElementsByName(string name)
         {
-            return browser.Page.DocumentNode.Descendants().Where(n => ChromiumWebBrowser.Attribute(n, "name") == name)
+            return browser.Page.DocumentNode.Descendants().Where(n => MSHTML.HTMLElement.Attribute(n, "name") == name)
                 .Select(n => new ScriptElement(browser, n)).ToArray();
         }
 
@@ -322,9 +308,9 @@ namespace CefSharp.WinForms
                     HtmlNode option = SelectedOption(node) ?? node.Descendants("option").FirstOrDefault();
                     return option == null ? "" : new ScriptElement(browser, option).value;
                 }
-                if (node.Name == "option") return ChromiumWebBrowser.Attribute(node, "value") ?? innerText;
-                if (node.Name == "textarea") return ChromiumWebBrowser.TextOf(node);
-                return ChromiumWebBrowser.Attribute(node, "value") ?? "";
+                if (node.Name == "option") return MSHTML.HTMLElement.Attribute(node, "value") ?? innerText;
+                if (node.Name == "textarea") return MSHTML.HTMLElement.Text(node);
+                return MSHTML.HTMLElement.Attribute(node, "value") ?? "";
             }
             set
             {
@@ -349,7 +335,7 @@ namespace CefSharp.WinForms
 
         public string innerText
         {
-            get { return ChromiumWebBrowser.TextOf(node).Trim(); }
+            get { return MSHTML.HTMLElement.Text(node).Trim(); }
         }
 
         public bool @checked
@@ -360,10 +346,10 @@ namespace CefSharp.WinForms
                 if (value && InputType() == "radio")
                 {
                     HtmlNode scope = node.Ancestors("form").FirstOrDefault() ?? node.OwnerDocument.DocumentNode;
-                    string name = ChromiumWebBrowser.Attribute(node, "name");
+                    string name = MSHTML.HTMLElement.Attribute(node, "name");
                     foreach (HtmlNode other in scope.Descendants("input"))
                     {
-                        if (other.Attributes["checked"] != null && ChromiumWebBrowser.Attribute(other, "name") == name) SetFlag(other, "checked", false);
+                        if (other.Attributes["checked"] != null && MSHTML.HTMLElement.Attribute(other, "name") == name) SetFlag(other, "checked", false);
                     }
                 }
                 SetFlag(node, "checked", value);
@@ -416,7 +402,7 @@ namespace CefSharp.WinForms
 
         private string InputType()
         {
-            string type = ChromiumWebBrowser.Attribute(node, "type");
+            string type = MSHTML.HTMLElement.Attribute(node, "type");
             if (type == null) return node.Name == "button" ? "submit" : "text";
             return type.ToLowerInvariant();
         }

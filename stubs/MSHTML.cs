@@ -151,7 +151,7 @@ namespace MSHTML
         }
 
         // The text of a node with HTML entities decoded; comments (and the doctype) give nothing.
-        private static string Text(HtmlNode node)
+        internal static string Text(HtmlNode node)
         {
             if (node.NodeType == HtmlNodeType.Text) return WebUtility.HtmlDecode(((HtmlTextNode)node).Text);
             if (node.NodeType == HtmlNodeType.Comment) return "";
