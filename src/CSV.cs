@@ -173,9 +173,8 @@ namespace カテゴリページ更新君
                         {
                             if (文字列カラム[i])
                             {
-                                // Doubles embedded quotes as CSV escaping. Single quotes are
-                                // doubled as well, so 'a' is exported as ''a''.
-                                OutCsv_sb2 = OutCsv_sb2 + "\"" + item[i].ToString().Replace("\"", "\"\"").Replace("'", "''") + "\",";
+                                // Doubles embedded quotes as CSV escaping.
+                                OutCsv_sb2 = OutCsv_sb2 + "\"" + item[i].ToString().Replace("\"", "\"\"") + "\",";
                             }
                             else
                             {

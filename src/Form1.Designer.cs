@@ -407,6 +407,7 @@ namespace カテゴリページ更新君
             this.ファイルToolStripMenuItem.Name = "ファイルToolStripMenuItem";
             this.ファイルToolStripMenuItem.Size = new System.Drawing.Size(53, 20);
             this.ファイルToolStripMenuItem.Text = "ファイル";
+            this.ファイルToolStripMenuItem.Visible = false;
             // 
             // 書出しToolStripMenuItem
             // 

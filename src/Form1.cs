@@ -1126,21 +1126,21 @@ namespace カテゴリページ更新君
             手動 = false;
             backTable = Mtable;
             backup.backup追加(backTable, 戻すToolStripMenuItem);
-            List<int> data = new List<int>();
+            List<DataRow> data = new List<DataRow>();
             foreach (DataGridViewCell cl in dataGridView1.SelectedCells)
             {
-                data.Add(cl.RowIndex);
+                data.Add(((DataRowView)dataGridView1.Rows[cl.RowIndex].DataBoundItem).Row);
             }
             dataGridView1.CurrentCell = null;
             if (Cn.State == ConnectionState.Closed) Cn.Open();
-            foreach (int id in data)
+            foreach (DataRow id in data)
             {
-                dataGridView1["favorite", id].Value = false;
+                id["favorite"] = false;
                 
                 string cmdText = "UPDATE category SET favorite=false WHERE [No]=?";
                 OleDbCommand cm = Cn.CreateCommand();
                 cm.CommandText = cmdText;
-                cm.Parameters.Add("@No", OleDbType.VarWChar).Value = NZ(Convert.ToString(dataGridView1["No", id].Value));
+                cm.Parameters.Add("@No", OleDbType.VarWChar).Value = NZ(Convert.ToString(id["No"]));
                 cm.ExecuteNonQuery();
             }
             if (Cn.State == ConnectionState.Open) Cn.Close();
@@ -1876,7 +1876,7 @@ namespace カテゴリページ更新君
         }
         private void Form_Close()
         {
-            for (int i = 0; i < Application.OpenForms.Count; i++)
+            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
             {
                 Form form = Application.OpenForms[i];
                 if (form.Name != "Form1")

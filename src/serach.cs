@@ -344,9 +344,6 @@ namespace カテゴリページ更新君
 
             G.EndEdit();
             G.CurrentCell = null;
-            // This filter is applied before the keyword checks below, so an early return leaves
-            // the grid showing only the flagged rows.
-            source.Filter = "選択行=true";
 
 
 

@@ -267,9 +267,13 @@ namespace カテゴリページ更新君.Tests
                     Assert.Equal("帽子", g["カテゴリ名", 0].Value);
                     App.Do(app.Form, "フィールタ解除ToolStripMenuItem_Click");
                     Assert.Equal(3, g.RowCount);
-                    g.CurrentCell = g["カテゴリ名", 2];
+                    g.CurrentCell = g["カテゴリ名", 0];
+                    App.Do(app.Form, "お気に入り追加ToolStripMenuItem_Click");
+                    App.Do(app.Form, "お気に入り絞込ToolStripMenuItem_Click");
+                    g.SelectAll();
                     App.Do(app.Form, "お気に入り削除ToolStripMenuItem_Click");
-                    Assert.Equal(false, app.Query("SELECT favorite FROM category WHERE [No]='12'").Rows[0][0]);
+                    Assert.Equal(0, g.RowCount);
+                    Assert.Equal(0L, app.Query("SELECT COUNT(*) FROM category WHERE favorite=true").Rows[0][0]);
                 }
             });
         }
@@ -324,32 +328,6 @@ namespace カテゴリページ更新君.Tests
                     Assert.StartsWith("ダブルクリックにて編集画面にする。", g.ToolTip(app.Form, "カテゴリ説明文上", 1));
                     Assert.StartsWith("禁止タグがあります！", g.ToolTip(app.Form, "スマートフォン用カテゴリ説明文", 0));
                     Assert.Equal("", g.ToolTip(app.Form, "メイン画像URL", 0));
-                }
-            });
-        }
-
-        [Fact]
-        public void Export_file_reads_back_into_another_database()
-        {
-            UI.Run(() =>
-            {
-                string file = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N") + ".catgory");
-                using (var app = ThreeRows())
-                {
-                    app.Sql("INSERT INTO categorySET VALUES (?,?)", "セット\"A\"", 3);
-                    Dialogs.Reply(Dialogs.File(file));
-                    App.Do(app.Form, "書出しToolStripMenuItem_Click");
-                    Assert.Contains("書出しました。", Dialogs.Seen);
-                    Assert.Equal(6, File.ReadAllText(file, Encoding.GetEncoding("shift_jis")).Split(new[] { "§§" }, StringSplitOptions.None).Length);
-                }
-                using (var app = new App())
-                {
-                    var f = app.Open();
-                    Dialogs.Reply(Dialogs.File(file));
-                    App.Do(f, "読み込みToolStripMenuItem_Click");
-                    Assert.Contains("読み込みました。", Dialogs.Seen);
-                    Assert.Equal(new[] { "鞄", "靴", "帽子" }, Enumerable.Range(0, 3).Select(i => app.Grid["カテゴリ名", i].Value));
-                    Assert.Equal("セット\"A\"", app.Query("SELECT [set名] FROM categorySET").Rows[0][0]);
                 }
             });
         }

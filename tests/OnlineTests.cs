@@ -256,7 +256,7 @@ namespace カテゴリページ更新君.Tests
                     timer.Dispose();
                     Assert.True(cancelShown);
                     Assert.DoesNotContain("取得しました。", Dialogs.Seen);
-                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x.Name == "ChromeForm");
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x.Name == "ChromeForm" || x is CancelForm);
                     Assert.Equal("", app.Query("SELECT [ヘッダー・フッター・レフトナビ] FROM category WHERE [No]='106'").Rows[0][0]);
                     Assert.False(Form1.Gstop);
                 }

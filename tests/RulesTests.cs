@@ -15,13 +15,13 @@ namespace カテゴリページ更新君.Tests
     public class RulesTests
     {
         [Fact]
-        public void Csv_round_trip_keeps_double_quotes_commas_newlines_and_empty_numbers()
+        public void Csv_round_trip_keeps_quotes_commas_newlines_and_empty_numbers()
         {
             UI.Run(() =>
             {
                 using (var app = new App())
                 {
-                    app.Category("a\"b\", c", "1", 1, "行1\r\n行2");
+                    app.Category("a\"b\", It's c", "1", 1, "行1\r\n行2");
                     app.Sql("UPDATE category SET [セット番号]=NULL");
                     Form1.Cn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + app.Dir + @"\category.mdb";
                     string file = Path.Combine(app.Dir, "c.csv");
@@ -29,7 +29,7 @@ namespace カテゴリページ更新君.Tests
                     app.Sql("UPDATE category SET [カテゴリ名]='x'");
                     new CSV().CSV_inp("category", file);
                     var row = app.Query("SELECT * FROM category").Rows.Cast<DataRow>().Single();
-                    Assert.Equal("a\"b\", c", row["カテゴリ名"]);
+                    Assert.Equal("a\"b\", It's c", row["カテゴリ名"]);
                     Assert.Equal("行1\r\n行2", row["カテゴリ説明文上"]);
                     Assert.Equal(DBNull.Value, row["セット番号"]);
                     Assert.Equal(1L, row["順位"]);
@@ -153,6 +153,7 @@ namespace カテゴリページ更新君.Tests
                     s = Search(app, "カテゴリ名", 0);
                     App.Do(s, "bfilter_Click");
                     Assert.Contains("絞り込むキーワードを入力して下さい。", Dialogs.Seen);
+                    Assert.Equal(3, app.Grid.RowCount);
                     s.Close();
                 }
             });
