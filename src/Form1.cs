@@ -1858,7 +1858,7 @@ namespace カテゴリページ更新君
             }
             else
             {
-                    for (int i = 0; i < Application.OpenForms.Count; i++)
+                    for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
                     {
                         Form form = Application.OpenForms[i];
                         if (form.Name == "ChromeForm")

@@ -148,6 +148,24 @@ namespace カテゴリページ更新君.Tests
         }
 
         [Fact]
+        public void Stop_ends_forbidden_tag_removal_and_closes_its_message()
+        {
+            UI.Run(() =>
+            {
+                using (var app = ThreeRows())
+                {
+                    var timer = new Timer { Interval = 20 };
+                    timer.Tick += (s, e) => { timer.Stop(); App.Do(app.Form, "button3_Click"); };
+                    timer.Start();
+                    App.Do(app.Form, "button4_Click");
+                    timer.Dispose();
+                    Assert.DoesNotContain("変更しました。", Dialogs.Seen);
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is CancelForm);
+                }
+            });
+        }
+
+        [Fact]
         public void Forbidden_tag_removal_without_update_rows_says_so()
         {
             UI.Run(() =>
