@@ -18,117 +18,123 @@ namespace カテゴリページ更新君
         /// <summary>
         /// Replaces every row of TableName with the CSV contents. The table is emptied before any
         /// row is inserted, so a failure partway leaves it partial. Cn must be closed on entry
-        /// because Open is called here.
+        /// because Open is called here; it is closed again even when the import fails.
         /// </summary>
         public void CSV_inp(string TableName, string Fname)
         {
 
             Form1.Cn.Open();
-            DataTable dt = new DataTable();
-            // An empty result is enough to learn the column names and types.
-            OleDbDataAdapter da = new OleDbDataAdapter("SELECT *  FROM " + TableName, Form1.Cn);
-
-            //「dt」という名前のテーブルへ「SELECT *」と指定しているのでスプレッドシートのデータが全てテーブルへ入力される
-            da.Fill(dt);
-            List<string> 列名 = new List<string>();
-
-            bool[] 文字列カラム = new bool[dt.Columns.Count];
-            for (int i = 0; i < dt.Columns.Count; i++)
+            try
             {
-                列名.Add(dt.Columns[i].ColumnName);
+                DataTable dt = new DataTable();
+                // An empty result is enough to learn the column names and types.
+                OleDbDataAdapter da = new OleDbDataAdapter("SELECT *  FROM " + TableName, Form1.Cn);
 
-                if (dt.Columns[i].DataType == Type.GetType("System.String"))
+                //「dt」という名前のテーブルへ「SELECT *」と指定しているのでスプレッドシートのデータが全てテーブルへ入力される
+                da.Fill(dt);
+                List<string> 列名 = new List<string>();
+
+                bool[] 文字列カラム = new bool[dt.Columns.Count];
+                for (int i = 0; i < dt.Columns.Count; i++)
                 {
-                    文字列カラム[i] = true;
-                }
-                else
-                {
-                    文字列カラム[i] = false;
-                }
-            }
-            OleDbCommand cmd = Form1.Cn.CreateCommand();
-            cmd.CommandText = "DELETE FROM " + TableName;
-            cmd.ExecuteNonQuery();
+                    列名.Add(dt.Columns[i].ColumnName);
 
-
-            string w_列名 = "";
-
-            // Reads the file as code page 932 (Shift_JIS), the same encoding CSV_out writes.
-            using (TextFieldParser parser = new TextFieldParser(Fname, Encoding.GetEncoding(932)))
-            {
-                parser.TextFieldType = FieldType.Delimited;
-                //カンマ区切りであることを指定
-                parser.SetDelimiters(",");
-                //フィールドが引用符で囲まれているか
-                parser.HasFieldsEnclosedInQuotes = true;
-                //フィールド読み込み時に前後の空白を切り落とさない
-
-                parser.TrimWhiteSpace = false;
-                w_列名 = "";
-                List<int> 有効列 = new List<int>();
-                List<int> 型列 = new List<int>();
-
-                string[] 開始列 = parser.ReadFields();
-                // Only header names that match a table column are imported. 有効列 holds the CSV
-                // index and 型列 the table index. For example, with CSV header "a,x,b" and table
-                // (b,a), 有効列 is [0,2] and 型列 is [1,0].
-                for (int i = 0; i < 開始列.Length; i++)
-                {
-                    if (列名.Contains(開始列[i].ToString()))
+                    if (dt.Columns[i].DataType == Type.GetType("System.String"))
                     {
-                        w_列名 = w_列名 + "[" + 開始列[i] + "],";
-                        有効列.Add(i);
-                        型列.Add(列名.IndexOf(開始列[i]));
+                        文字列カラム[i] = true;
+                    }
+                    else
+                    {
+                        文字列カラム[i] = false;
                     }
                 }
-                w_列名 = w_列名.Trim(',');
+                OleDbCommand cmd = Form1.Cn.CreateCommand();
+                cmd.CommandText = "DELETE FROM " + TableName;
+                cmd.ExecuteNonQuery();
 
-                while (!parser.EndOfData)
+
+                string w_列名 = "";
+
+                // Reads the file as code page 932 (Shift_JIS), the same encoding CSV_out writes.
+                using (TextFieldParser parser = new TextFieldParser(Fname, Encoding.GetEncoding(932)))
                 {
-                    //行を読み込む
+                    parser.TextFieldType = FieldType.Delimited;
+                    //カンマ区切りであることを指定
+                    parser.SetDelimiters(",");
+                    //フィールドが引用符で囲まれているか
+                    parser.HasFieldsEnclosedInQuotes = true;
+                    //フィールド読み込み時に前後の空白を切り落とさない
 
-                    string[] Field値 = parser.ReadFields();
-                    string w_値 = "";
-                    cmd.Parameters.Clear();
+                    parser.TrimWhiteSpace = false;
+                    w_列名 = "";
+                    List<int> 有効列 = new List<int>();
+                    List<int> 型列 = new List<int>();
 
-                    for (int i = 0; i < 有効列.Count; i++)
+                    string[] 開始列 = parser.ReadFields();
+                    // Only header names that match a table column are imported. 有効列 holds the CSV
+                    // index and 型列 the table index. For example, with CSV header "a,x,b" and table
+                    // (b,a), 有効列 is [0,2] and 型列 is [1,0].
+                    for (int i = 0; i < 開始列.Length; i++)
                     {
-                        if (文字列カラム[型列[i]])
+                        if (列名.Contains(開始列[i].ToString()))
                         {
-                            w_値 = w_値 + "?,";
-                            cmd.Parameters.AddWithValue("?", Field値[有効列[i]].Trim());
+                            w_列名 = w_列名 + "[" + 開始列[i] + "],";
+                            有効列.Add(i);
+                            型列.Add(列名.IndexOf(開始列[i]));
                         }
-                        else
+                    }
+                    w_列名 = w_列名.Trim(',');
+
+                    while (!parser.EndOfData)
+                    {
+                        //行を読み込む
+
+                        string[] Field値 = parser.ReadFields();
+                        string w_値 = "";
+                        cmd.Parameters.Clear();
+
+                        for (int i = 0; i < 有効列.Count; i++)
                         {
-                            // An empty non-string field is written as SQL null, because
-                            // Convert.ChangeType would throw on "". String columns keep ""
-                            // trimmed.
-                            if (!string.IsNullOrEmpty(Field値[有効列[i]]))
+                            if (文字列カラム[型列[i]])
                             {
                                 w_値 = w_値 + "?,";
-                                cmd.Parameters.AddWithValue("?", Convert.ChangeType(Field値[有効列[i]].Trim(), dt.Columns[型列[i]].DataType));
+                                cmd.Parameters.AddWithValue("?", Field値[有効列[i]].Trim());
                             }
                             else
                             {
-                                w_値 += "null,";
+                                // An empty or blank non-string field is written as SQL null,
+                                // because Convert.ChangeType would throw on "". String columns
+                                // keep "" trimmed.
+                                if (!string.IsNullOrWhiteSpace(Field値[有効列[i]]))
+                                {
+                                    w_値 = w_値 + "?,";
+                                    cmd.Parameters.AddWithValue("?", Convert.ChangeType(Field値[有効列[i]].Trim(), dt.Columns[型列[i]].DataType));
+                                }
+                                else
+                                {
+                                    w_値 += "null,";
+
+                                }
 
                             }
-
                         }
+                        w_値 = w_値.Trim(',');
+
+
+                        cmd.CommandText = "INSERT INTO " + TableName + " (" + w_列名 + ") VALUES ("
+                            + w_値 + ")";
+                        cmd.ExecuteNonQuery();
+
+                        // Keeps the UI responsive during large imports.
+                        Application.DoEvents();
+
                     }
-                    w_値 = w_値.Trim(',');
-
-
-                    cmd.CommandText = "INSERT INTO " + TableName + " (" + w_列名 + ") VALUES ("
-                        + w_値 + ")";
-                    cmd.ExecuteNonQuery();
-
-                    // Keeps the UI responsive during large imports.
-                    Application.DoEvents();
-
                 }
             }
-            Form1.Cn.Close();
+            finally
+            {
+                Form1.Cn.Close();
+            }
         }
 
         /// <summary>
@@ -183,7 +189,8 @@ namespace カテゴリページ更新君
                                 OutCsv_sb2 = OutCsv_sb2 + item[i].ToString() + ",";
                             }
                         }
-                        sw.WriteLine(OutCsv_sb2.TrimEnd(','));
+                        // Only the last comma goes, so trailing empty fields keep their place.
+                        sw.WriteLine(OutCsv_sb2.Remove(OutCsv_sb2.Length - 1));
                     }
 
                 }

@@ -379,7 +379,13 @@ namespace カテゴリページ更新君
                     if (Cn.State == ConnectionState.Open) Cn.Close();
                     Application.DoEvents();
 
-                    if (Gstop) return;
+                    if (Gstop)
+                    {
+                        Gstop = false;
+                        Cancel_From(false);
+                        使用有無(true);
+                        return;
+                    }
                     bool LOG=RmsLongin();
                     if (Gstop)
                     {
@@ -967,7 +973,7 @@ namespace カテゴリページ更新君
             CopyMoji = Clipboard.GetText();
             foreach (DataGridViewCell db in dataGridView1.SelectedCells)
             {
-                if (dataGridView1.Columns[dataGridView1.CurrentCell.ColumnIndex].CellType.ToString() != "System.Windows.Forms.DataGridViewTextBoxCell")
+                if (dataGridView1.Columns[db.ColumnIndex].CellType.ToString() != "System.Windows.Forms.DataGridViewTextBoxCell")
                 {
                     DataRow[] drs = comTable.Select("項目名='" + dataGridView1.Columns[db.ColumnIndex].HeaderText.Replace("'", "''") + "' AND 項目値='" + CopyMoji.Replace("'", "''") + "'");
                     if (drs.Length != 0)
@@ -1186,16 +1192,22 @@ namespace カテゴリページ更新君
                     //お気に入り行番号表示
                     if ((bool)(dataGridView1["favorite", e.RowIndex].Value))
                     {
-                        TextRenderer.DrawText(e.Graphics, "★" + (e.RowIndex + 1).ToString(),
-                    new Font("メイリオ", 9), cellBounds, Color.Blue,
-                    TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+                        using (Font font1 = new Font("メイリオ", 9))
+                        {
+                            TextRenderer.DrawText(e.Graphics, "★" + (e.RowIndex + 1).ToString(),
+                                font1, cellBounds, Color.Blue,
+                                TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+                        }
 
                     }
                     else
                     {
-                        TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(),
-                        new Font("メイリオ", 9), cellBounds, e.CellStyle.ForeColor,
-                        TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+                        using (Font font1 = new Font("メイリオ", 9))
+                        {
+                            TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(),
+                                font1, cellBounds, e.CellStyle.ForeColor,
+                                TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+                        }
                     }
 
                     dataGridView1["カテゴリ名", e.RowIndex].ToolTipText = dataGridView1["フルパス", e.RowIndex].Value.ToString();
@@ -1393,9 +1405,10 @@ namespace カテゴリページ更新君
                 }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                手動 = true;
+                MessageBox.Show(ex.Message, "確認", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

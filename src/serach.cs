@@ -134,11 +134,15 @@ namespace カテゴリページ更新君
                         BindingSource source = (BindingSource)G.DataSource;
                         // When the pass ends, the filter is removed and the originally captured
                         // cells are selected again, using the row indices of the unfiltered grid.
+                        // A scope checkbox change during the pass has dropped them already.
                         source.Filter = null;
                         G.CurrentCell = null;
-                        foreach(var c in SelectCell)
+                        if (SelectCell != null)
                         {
-                            G[c.column, c.row].Selected = true;
+                            foreach(var c in SelectCell)
+                            {
+                                G[c.column, c.row].Selected = true;
+                            }
                         }
                         SelectCell = null;
                     }
@@ -455,6 +459,7 @@ namespace カテゴリページ更新君
             if (!ChekType)
             {
                 MessageBox.Show("追加・置換ができない場所です。\nコピー・ペーストにてお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                Form1.手動 = true;
                 return;
             }
 
@@ -500,6 +505,7 @@ namespace カテゴリページ更新君
             if (!ChekType)
             {
                 MessageBox.Show("追加・置換ができない場所です。\nコピー・ペーストにてお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                Form1.手動 = true;
                 return;
             }
 
@@ -580,6 +586,7 @@ namespace カテゴリページ更新君
             if (textBox1.Text.Length == 0)
             {
                 MessageBox.Show("置換するキーワードを入力して下さい。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                Form1.手動 = true;
                 return;
             }
 
@@ -701,6 +708,7 @@ namespace カテゴリページ更新君
             if (textBox1.Text.Length == 0)
             {
                 MessageBox.Show("置換するキーワードを入力して下さい。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                Form1.手動 = true;
                 return;
             }
            

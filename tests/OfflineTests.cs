@@ -166,6 +166,24 @@ namespace カテゴリページ更新君.Tests
         }
 
         [Fact]
+        public void Stop_while_the_tables_are_emptied_gives_the_window_back()
+        {
+            UI.Run(() =>
+            {
+                using (var app = ThreeRows())
+                {
+                    Form1.R_ID = Form1.R_PASS = "x";
+                    Form1.Mtable.TableCleared += (s, e) => app.Form.BeginInvoke((Action)(() => App.Do(app.Form, "button3_Click")));
+                    Dialogs.Reply(Dialogs.Result(DialogResult.Yes));
+                    App.Do(app.Form, "categoryNameGet_Click");
+                    Assert.True(App.Get<Button>(app.Form, "categoryNameGet").Enabled);
+                    Assert.False(Form1.Gstop);
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), x => x is CancelForm);
+                }
+            });
+        }
+
+        [Fact]
         public void Forbidden_tag_removal_without_update_rows_says_so()
         {
             UI.Run(() =>
@@ -364,6 +382,14 @@ namespace カテゴリページ更新君.Tests
                     App.Do(app.Form, "復元ToolStripMenuItem_Click");
                     Assert.Equal(3, app.Query("SELECT * FROM category").Rows.Count);
                     Assert.Equal(3, app.Grid.RowCount);
+
+                    string bad = Path.Combine(app.Dir, "backup", "short.BAK");
+                    File.WriteAllText(bad, "\"カテゴリ名\",\"順位\"\r\n\"靴\"\r\n", Encoding.GetEncoding("shift_jis"));
+                    Dialogs.Reply(Dialogs.File(bad));
+                    Assert.ThrowsAny<Exception>(() => App.Do(app.Form, "復元ToolStripMenuItem_Click"));
+                    Dialogs.Reply(Dialogs.File(bak));
+                    App.Do(app.Form, "復元ToolStripMenuItem_Click");
+                    Assert.Equal(3, app.Query("SELECT * FROM category").Rows.Count);
                 }
             });
         }

@@ -34,6 +34,11 @@ namespace カテゴリページ更新君.Tests
                     Assert.Equal(DBNull.Value, row["セット番号"]);
                     Assert.Equal(1L, row["順位"]);
                     Assert.Equal(false, row["取得"]);
+
+                    app.Sql("INSERT INTO categorySET VALUES ('セットA', NULL)");
+                    new CSV().CSV_out("categorySET", file);
+                    new CSV().CSV_inp("categorySET", file);
+                    Assert.Equal(DBNull.Value, app.Query("SELECT [set番号] FROM categorySET").Rows[0][0]);
                 }
             });
         }
@@ -177,6 +182,19 @@ namespace カテゴリページ更新君.Tests
                     Control<CheckBox>(s, "checkNot").Checked = true;
                     App.Do(s, "bserch_Click");
                     Assert.Equal(1, app.Grid.CurrentCell.RowIndex);
+
+                    Control<CheckBox>(s, "checkNot").Checked = false;
+                    app.Grid.ClearSelection();
+                    app.Grid["カテゴリ名", 0].Selected = true;
+                    app.Grid["カテゴリ名", 2].Selected = true;
+                    Control<CheckBox>(s, "checkBox2").Checked = true;
+                    App.Do(s, "bserch_Click");
+                    Assert.Equal(2, app.Grid.RowCount);
+                    Control<CheckBox>(s, "checkBox1").Checked = true;
+                    Control<CheckBox>(s, "checkBox2").Checked = true;
+                    Control<TextBox>(s, "textBox1").Text = "緑";
+                    App.Do(s, "bserch_Click");
+                    Assert.Equal(3, app.Grid.RowCount);
                     s.Close();
                 }
             });
@@ -200,6 +218,11 @@ namespace カテゴリページ更新君.Tests
                     App.Do(s, "replaceB_Click");
                     Assert.Equal(new object[] { "[紅]靴", "青い鞄", "[紅]帽子" }, Names(app));
                     Assert.Equal(2, Form1.backupD.Count);
+                    Control<TextBox>(s, "textBox1").Text = "";
+                    App.Do(s, "replaceB_Click");
+                    Assert.Contains("置換するキーワードを入力して下さい。", Dialogs.Seen);
+                    app.Grid["カテゴリ説明文上", 1].Value = "手で";
+                    Assert.Equal(4, Form1.backupD.Count);
 
                     s = Search(app, "ステータス", 1);
                     Control<CheckBox>(s, "checkseiki").Checked = false;
@@ -232,6 +255,11 @@ namespace カテゴリページ更新君.Tests
                     Control<TextBox>(s, "textBox1").Text = "同じ";
                     App.Do(s, "bupdate_Click");
                     Assert.Equal(new object[] { "新赤い靴!", "同じ", "新赤い帽子!" }, Names(app));
+                    Control<TextBox>(s, "textBox1").Text = "";
+                    App.Do(s, "bupdate_Click");
+                    int undo = Form1.backupD.Count;
+                    app.Grid["カテゴリ説明文上", 0].Value = "手で";
+                    Assert.Equal(undo + 1, Form1.backupD.Count);
 
                     s = Search(app, "ステータス", 0);
                     App.Do(s, "beforAppend_Click");
