@@ -36,12 +36,11 @@ namespace カテゴリページ更新君
             {
                 Sleep.SleepDoevents(500);
             }
-            // HTML is assigned inside the continuation, and the pause after it gives the source
-            // time to arrive.
+            // HTML is assigned inside the continuation, which is waited for.
             Form1.chromeBrowser.GetSourceAsync().ContinueWith(taskHtml =>
              {
                  HTML = taskHtml.Result;
-             });
+             }).Wait();
             Sleep.SleepDoevents(500);
             string script1 = string.Format("document.getElementsByName('cateditname')[0].value = '{0}';", JsEscape(Rcell.Cells["カテゴリ名"].Value.ToString()));
             Form1.chromeBrowser.ExecuteScriptAsync(script1);
@@ -55,9 +54,9 @@ namespace カテゴリページ更新君
             Form1.chromeBrowser.ExecuteScriptAsync(script1);
             script1 = string.Format("document.getElementsByName('mainalt')[0].value = '{0}';", JsEscape(Rcell.Cells["名称（ALT）"].Value.ToString()));
             Form1.chromeBrowser.ExecuteScriptAsync(script1);
-            // A raw newline inside the single-quoted JS literal would break the script, so
-            // newlines travel as § and the page turns them back into \n. Any § already in the cell
-            // text also becomes a newline.
+            // A raw line break inside the single-quoted JS literal would break the script, so
+            // JsEscape writes line breaks as escapes. The page also turns § into \n, so any § in
+            // the cell text becomes a newline.
             script1 = string.Format("var Sitem='{0}';document.getElementsByName('cattoptxt')[0].value = Sitem.replace(/§/g,'\\n');", JsEscape(Rcell.Cells["カテゴリ説明文上"].Value.ToString()).Replace("\n", "§"));
             Form1.chromeBrowser.ExecuteScriptAsync(script1);
             script1 = string.Format("document.getElementsByName('leader')[0].value = '{0}';", JsEscape(Rcell.Cells["目玉商品"].Value.ToString()));
@@ -88,10 +87,9 @@ namespace カテゴリページ更新君
             Form1.chromeBrowser.GetSourceAsync().ContinueWith(taskHtml =>
             {
                 HTML = taskHtml.Result;
-            });
+            }).Wait();
             Sleep.SleepDoevents(500);
-            // Returns whatever the last continuation has written by now, or the HTML of the edit
-            // page, or an empty string.
+            // Returns the source of the page that followed the submit.
             return HTML;
         }
 
@@ -99,9 +97,9 @@ namespace カテゴリページ更新君
         {
             // Null is returned unchanged.
             if (value == null) return value;
-            // Backslashes are doubled before quotes are escaped, otherwise the backslash added for
-            // each quote would be doubled too. Example: It's becomes It\'s.
-            return value.Replace("\\", "\\\\").Replace("'", "\\'");
+            // Backslashes are doubled before quotes and line breaks are escaped, otherwise the
+            // backslash added for each would be doubled too. Example: It's becomes It\'s.
+            return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
         }
     }
 }

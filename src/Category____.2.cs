@@ -57,10 +57,9 @@ namespace カテゴリページ更新君
             Form1.chromeBrowser.GetSourceAsync().ContinueWith(taskHtml =>
             {
                 HTML = taskHtml.Result;
-            });
-            // The callback runs on another thread and HTML is captured by the closure, so this
-            // returns whatever was assigned within this single 500 ms wait; if the source arrives
-            // later the method returns the empty string set above.
+            }).Wait();
+            // The callback runs on another thread and HTML is captured by the closure; the wait
+            // above lets it finish, so this returns the page's source however long it takes.
             Sleep.SleepDoevents(500);
 
             return HTML;

@@ -30,12 +30,11 @@ namespace カテゴリページ更新君
             {
                 HTML = taskHtml.Result;
 
-            });
+            }).Wait();
 
 
-            // GetSourceAsync is not awaited. HTML is filled in by the continuation, and this fixed
-            // wait is what lets it arrive before parsing. If the source takes longer, an empty
-            // string is parsed.
+            // HTML is filled in by the continuation, which is waited for above, so the parse
+            // below always gets the page's source.
             Sleep.SleepDoevents(500);
 
             //ファイル書き出し
@@ -102,56 +101,62 @@ namespace カテゴリページ更新君
             IHTMLElementCollection tagNameList_td = doc.getElementsByTagName("tr");
 
             Form1.Cn.Open();
-
-
-
-
-            foreach (IHTMLElement item in tagNameList_td)
+            try
             {
 
-                // Only rows with a white background are data rows. Their first three fonts are
-                // read as number, name and a bracketed extra.
-                if (item.getAttribute("bgcolor") != null && item.getAttribute("bgcolor").Contains("ffffff"))
+
+
+
+                foreach (IHTMLElement item in tagNameList_td)
                 {
-                    var doc2e = new HTMLDocument();
-                    doc2 = (IHTMLDocument2)doc2e;
-                    doc2.write(item.innerHTML);
 
-                    string[] data = new string[3];
-
-                    IHTMLElement val = doc2e.getElementsByTagName("font").item(0) as IHTMLElement;
-                    data[0]= val.innerText.Trim();
-
-                    val = doc2e.getElementsByTagName("font").item(1) as IHTMLElement;
-                    data[1]= val.innerText.Trim();
-
-
-                    val = doc2e.getElementsByTagName("font").item(2) as IHTMLElement;
-                    data[2] = val.innerText.Trim();
-
-
-                    // A row whose number is "etc" is skipped and not stored.
-                    if (data[0] != "etc") //個別のカテゴリ
+                    // Only rows with a white background are data rows. Their first three fonts are
+                    // read as number, name and a bracketed extra.
+                    if (item.getAttribute("bgcolor") != null && item.getAttribute("bgcolor").Contains("ffffff"))
                     {
-                        OleDbCommand cm = Form1.Cn.CreateCommand();
-                        //CommandにINSERT文(SQL)を指定
-                        cm.CommandText = "INSERT INTO [categorySET] VALUES (?,?)";
-                        // The stored name is the second column followed by the third in brackets,
-                        // for example "Name(5)".
-                        cm.Parameters.AddWithValue("@name", data[1] + "(" + data[2] + ")");
-                        cm.Parameters.AddWithValue("@no", data[0]);
+                        var doc2e = new HTMLDocument();
+                        doc2 = (IHTMLDocument2)doc2e;
+                        doc2.write(item.innerHTML);
 
-                        //クエリを実行する（行数が戻る）
-                        int count = cm.ExecuteNonQuery();
+                        string[] data = new string[3];
+
+                        IHTMLElement val = doc2e.getElementsByTagName("font").item(0) as IHTMLElement;
+                        data[0]= val.innerText.Trim();
+
+                        val = doc2e.getElementsByTagName("font").item(1) as IHTMLElement;
+                        data[1]= val.innerText.Trim();
+
+
+                        val = doc2e.getElementsByTagName("font").item(2) as IHTMLElement;
+                        data[2] = val.innerText.Trim();
+
+
+                        // A row whose number is "etc" is skipped and not stored.
+                        if (data[0] != "etc") //個別のカテゴリ
+                        {
+                            OleDbCommand cm = Form1.Cn.CreateCommand();
+                            //CommandにINSERT文(SQL)を指定
+                            cm.CommandText = "INSERT INTO [categorySET] VALUES (?,?)";
+                            // The stored name is the second column followed by the third in brackets,
+                            // for example "Name(5)".
+                            cm.Parameters.AddWithValue("@name", data[1] + "(" + data[2] + ")");
+                            cm.Parameters.AddWithValue("@no", data[0]);
+
+                            //クエリを実行する（行数が戻る）
+                            int count = cm.ExecuteNonQuery();
+                        }
+                        Application.DoEvents();
                     }
-                    Application.DoEvents();
+
                 }
 
+
+
             }
-
-
-
-            Form1.Cn.Close();
+            finally
+            {
+                Form1.Cn.Close();
+            }
             if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
 
         }
@@ -190,7 +195,7 @@ namespace カテゴリページ更新君
             {
                 HTML = taskHtml.Result;
 
-            });
+            }).Wait();
             Sleep.SleepDoevents(500);
 
 
@@ -276,101 +281,107 @@ namespace カテゴリページ更新君
             string[] rows = Cru.Split('\n');
             string[] data = new string[5];
 
-            // The shared connection is opened here and closed only after the loop. An exception in
-            // between leaves it open, and the next Open would then fail.
+            // The shared connection is opened here and closed after the loop, also when a row
+            // throws, so the next Open finds it closed.
             Form1.Cn.Open();
-
-            for (int r = 0; r < rows.Length; r++)
+            try
             {
-                if (rows[r].Trim() == "")
+
+                for (int r = 0; r < rows.Length; r++)
                 {
-                    continue;
+                    if (rows[r].Trim() == "")
+                    {
+                        continue;
+                    }
+
+                    string[] cut = rows[r].Split('|');
+
+                    string A2 = "";
+                    string A3 = "";
+
+                    // Rows with no "&nbsp;" have depth 0 and are not stored, and they never touch the
+                    // held parent levels.
+                    if(cut[1].Length - cut[1].Replace("§", "").Length == 0)
+                    {
+                        continue;
+                    }
+
+
+
+
+                    // Depth is the number of "&nbsp;" runs counted at scrape time, encoded as '§'.
+                    // Depth 1 resets all deeper levels; depth N keeps levels 1..N-1 from earlier rows,
+                    // so rows must stay in page order. Example: "A(3)" at depth 1 then "B(1)" at depth
+                    // 2 gives path "A\B" and name "B". Depth 5 or more all lands in the default
+                    // branch.
+                    switch (cut[1].Length - cut[1].Replace("§", "").Length)
+                    {
+                        case 1:
+
+                            data[0]= cut[1].Replace("§", "").Replace("&amp;", "＆");
+                            // Text from the first "(" on is cut off, so a name like "A(3)" is stored
+                            // as "A". A name that itself holds "(" is cut at that point too.
+                            A2 = data[0].Split('(')[0];
+                            A3 = data[0].Split('(')[0];
+                            data[1] = "";
+                            data[2] = "";
+                            data[3] = "";
+                            data[4] = "";
+                            break;
+                        case 2:
+                            data[1] = cut[1].Replace("§", "").Replace("&amp;", "＆");
+                            A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0];
+                            A3 = data[1].Split('(')[0];
+                            break;
+                        case 3:
+                            data[2] = cut[1].Replace("§", "").Replace("&amp;", "＆");
+                            A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0];
+                            A3 = data[2].Split('(')[0];
+                            break;
+                        case 4:
+                            data[3] = cut[1].Replace("§", "").Replace("&amp;", "＆");
+                            A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0] + @"\" + data[3].Split('(')[0];
+                            A3 = data[3].Split('(')[0];
+                            break;
+                        default:
+                            data[4] = cut[1].Replace("§", "").Replace("&amp;", "＆");
+                            A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0] + @"\" + data[3].Split('(')[0] + @"\" + data[4].Split('(')[0];
+                            A3 = data[4].Split('(')[0];
+                            break;
+
+
+                    }
+
+                    string stastas = "0";
+                    // Only the exact text "非表示" maps to status 1; anything else is stored as 0.
+                    if (cut[2] == "非表示")
+                    {
+                        stastas = "1";
+                    }
+                    OleDbCommand cm = Form1.Cn.CreateCommand();
+                    //CommandにINSERT文(SQL)を指定
+                    cm.CommandText = "INSERT INTO [category]([カテゴリ名],[No],[ステータス],[セット番号],[順位],[フルパス]) VALUES (?,?,?,?,?,?)";
+                    cm.Parameters.AddWithValue("@name", A3);
+                    cm.Parameters.AddWithValue("@no", cut[0]);
+                    cm.Parameters.AddWithValue("@status", stastas);
+                    cm.Parameters.AddWithValue("@set", Sno);
+                    // The order stored is the index in the split row list, so it follows page order.
+                    // Numbers can skip where rows are dropped above.
+                    cm.Parameters.AddWithValue("@order", r);
+                    cm.Parameters.AddWithValue("@path", A2);
+
+
+                    //クエリを実行する（行数が戻る）
+                    int count = cm.ExecuteNonQuery();
+
+                    Application.DoEvents();
                 }
 
-                string[] cut = rows[r].Split('|');
-
-                string A2 = "";
-                string A3 = "";
-
-                // Rows with no "&nbsp;" have depth 0 and are not stored, and they never touch the
-                // held parent levels.
-                if(cut[1].Length - cut[1].Replace("§", "").Length == 0)
-                {
-                    continue;
-                }
-
-
-
-
-                // Depth is the number of "&nbsp;" runs counted at scrape time, encoded as '§'.
-                // Depth 1 resets all deeper levels; depth N keeps levels 1..N-1 from earlier rows,
-                // so rows must stay in page order. Example: "A(3)" at depth 1 then "B(1)" at depth
-                // 2 gives path "A\B" and name "B". Depth 5 or more all lands in the default
-                // branch.
-                switch (cut[1].Length - cut[1].Replace("§", "").Length)
-                {
-                    case 1:
-
-                        data[0]= cut[1].Replace("§", "").Replace("&amp;", "＆");
-                        // Text from the first "(" on is cut off, so a name like "A(3)" is stored
-                        // as "A". A name that itself holds "(" is cut at that point too.
-                        A2 = data[0].Split('(')[0];
-                        A3 = data[0].Split('(')[0];
-                        data[1] = "";
-                        data[2] = "";
-                        data[3] = "";
-                        data[4] = "";
-                        break;
-                    case 2:
-                        data[1] = cut[1].Replace("§", "").Replace("&amp;", "＆");
-                        A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0];
-                        A3 = data[1].Split('(')[0];
-                        break;
-                    case 3:
-                        data[2] = cut[1].Replace("§", "").Replace("&amp;", "＆");
-                        A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0];
-                        A3 = data[2].Split('(')[0];
-                        break;
-                    case 4:
-                        data[3] = cut[1].Replace("§", "").Replace("&amp;", "＆");
-                        A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0] + @"\" + data[3].Split('(')[0];
-                        A3 = data[3].Split('(')[0];
-                        break;
-                    default:
-                        data[4] = cut[1].Replace("§", "").Replace("&amp;", "＆");
-                        A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0] + @"\" + data[3].Split('(')[0] + @"\" + data[4].Split('(')[0];
-                        A3 = data[4].Split('(')[0];
-                        break;
-
-
-                }
-
-                string stastas = "0";
-                // Only the exact text "非表示" maps to status 1; anything else is stored as 0.
-                if (cut[2] == "非表示")
-                {
-                    stastas = "1";
-                }
-                OleDbCommand cm = Form1.Cn.CreateCommand();
-                //CommandにINSERT文(SQL)を指定
-                cm.CommandText = "INSERT INTO [category]([カテゴリ名],[No],[ステータス],[セット番号],[順位],[フルパス]) VALUES (?,?,?,?,?,?)";
-                cm.Parameters.AddWithValue("@name", A3);
-                cm.Parameters.AddWithValue("@no", cut[0]);
-                cm.Parameters.AddWithValue("@status", stastas);
-                cm.Parameters.AddWithValue("@set", Sno);
-                // The order stored is the index in the split row list, so it follows page order.
-                // Numbers can skip where rows are dropped above.
-                cm.Parameters.AddWithValue("@order", r);
-                cm.Parameters.AddWithValue("@path", A2);
-
-
-                //クエリを実行する（行数が戻る）
-                int count = cm.ExecuteNonQuery();
-
-                Application.DoEvents();
             }
-
-            Form1.Cn.Close();
+            finally
+            {
+                Form1.Cn.Close();
+            }
 
             if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
 

@@ -170,9 +170,9 @@ namespace カテゴリページ更新君
      "if ( buttons[i].innerText.includes('利用します'))buttons[i].click();} ";
             
             Form1.chromeBrowser.ExecuteScriptAsync(script);
+            Ykaku = false;
             Sleep.SleepDoevents(500);
 
-            Ykaku = false;
             while (!Ykaku)
             {
                 Sleep.SleepDoevents(500);
@@ -184,13 +184,13 @@ namespace カテゴリページ更新君
                 HTML = "";
             }
 
-            // Single poll with no loop. If the source has not arrived within 500 ms, HTML stays
-            // empty and the main-menu button step is skipped.
+            // Single poll with no loop; the continuation is waited for, so HTML holds the page's
+            // source before the main-menu button is looked for.
             Form1.chromeBrowser.GetSourceAsync()
             .ContinueWith(taskHtml =>
             {
                 HTML = taskHtml.Result;
-            });
+            }).Wait();
             Sleep.SleepDoevents(500);
             if (HTML.Contains("RMSメインメニューへ進む"))
             {
@@ -199,10 +199,10 @@ namespace カテゴリページ更新君
      "if ( buttons[i].innerText.indexOf('RMSメインメニューへ進む') !== -1 )buttons[i].click();} ";
 
                 Form1.chromeBrowser.ExecuteScriptAsync(script);
+                Ykaku = false;
                 Sleep.SleepDoevents(500);
 
                 HTML = "";
-                Ykaku = false;
                 while (!Ykaku)
                 {
                     Sleep.SleepDoevents(500);

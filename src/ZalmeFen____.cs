@@ -46,35 +46,37 @@ namespace カテゴリページ更新君
             string resJson = "";      
 
             //WebResponseを取得
-            WebResponse res = req.GetResponse();
-            //WebResponseから応答ストリームを取得
-            Stream resStream = res.GetResponseStream();
+            using (WebResponse res = req.GetResponse())
+            {
+                //WebResponseから応答ストリームを取得
+                Stream resStream = res.GetResponseStream();
 
-            //応答ストリームから受信したデータを取得する
-            Encoding enc = Encoding.GetEncoding("utf-8");
-            StreamReader sr = new StreamReader(resStream, enc);
-            resJson = sr.ReadToEnd().Replace("§", "\r\n");
+                //応答ストリームから受信したデータを取得する
+                Encoding enc = Encoding.GetEncoding("utf-8");
+                StreamReader sr = new StreamReader(resStream, enc);
+                resJson = sr.ReadToEnd().Replace("§", "\r\n");
 
-            // This throws if the reply is not JSON. On an HTTP error, GetResponse has already
-            // thrown.
-            dynamic jObj = JsonConvert.DeserializeObject(resJson);
+                // This throws if the reply is not JSON; the response is closed all the same. On an
+                // HTTP error, GetResponse has already thrown.
+                dynamic jObj = JsonConvert.DeserializeObject(resJson);
 
           
-            resStream.Close();
-            resStream.Dispose();
-            sr.Close();
-            sr.Dispose();
+                resStream.Close();
+                resStream.Dispose();
+                sr.Close();
+                sr.Dispose();
 
-            N_HTML = jObj.html;
+                N_HTML = jObj.html;
 
-            // H_Kaku is true only when convstatus is exactly "Fail". N_HTML is set either way.
-            if (jObj.convstatus == "Fail")
-            {
-                H_Kaku = true;
-            }
-            else
-            {
-                H_Kaku = false;
+                // H_Kaku is true only when convstatus is exactly "Fail". N_HTML is set either way.
+                if (jObj.convstatus == "Fail")
+                {
+                    H_Kaku = true;
+                }
+                else
+                {
+                    H_Kaku = false;
+                }
             }
         }
     }

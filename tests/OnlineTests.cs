@@ -189,7 +189,7 @@ namespace カテゴリページ更新君.Tests
                 using (var app = new App())
                 {
                     SampleRows(app, "更新:101", "更新:104");
-                    app.Sql("UPDATE category SET [名称（ALT）]='新しいALT', [ステータス]='1', [カテゴリ説明文下]='一行目\n二行目' WHERE [No]='101'");
+                    app.Sql("UPDATE category SET [名称（ALT）]='新しいALT', [ステータス]='1', [カテゴリ説明文下]='一行目\n二行目', [カテゴリ説明文上]='上1\r\n上2' WHERE [No]='101'");
                     app.Sql("UPDATE category SET [メイン画像URL]='ftp://bad' WHERE [No]='104'");
                     var f = app.Open();
                     Login();
@@ -198,6 +198,7 @@ namespace カテゴリページ更新君.Tests
                     string page = Rms.EditPage("101");
                     Assert.Contains("value=\"新しいALT\"", page);
                     Assert.Contains("一行目\r\n二行目</textarea>", page);
+                    Assert.Contains("上1\r\n上2</textarea>", page);
                     Assert.Contains("name=\"visible\" value=\"1\" checked", page);
                     Assert.DoesNotContain("ftp://bad", Rms.EditPage("104"));
                     string error = (string)app.Query("SELECT error FROM category WHERE [No]='104'").Rows[0][0];
