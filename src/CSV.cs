@@ -55,8 +55,8 @@ namespace カテゴリページ更新君
 
                 string w_列名 = "";
 
-                // Reads the file as code page 932 (Shift_JIS), the same encoding CSV_out writes.
-                using (TextFieldParser parser = new TextFieldParser(Fname, Encoding.GetEncoding(932)))
+                // Reads the file as Shift_JIS, the same encoding CSV_out writes.
+                using (TextFieldParser parser = new TextFieldParser(Fname, Encoding.GetEncoding("shift_jis")))
                 {
                     parser.TextFieldType = FieldType.Delimited;
                     //カンマ区切りであることを指定
@@ -70,17 +70,17 @@ namespace カテゴリページ更新君
                     List<int> 有効列 = new List<int>();
                     List<int> 型列 = new List<int>();
 
-                    string[] 開始列 = parser.ReadFields();
+                    string[] 見出し = parser.ReadFields();
                     // Only header names that match a table column are imported. 有効列 holds the CSV
                     // index and 型列 the table index. For example, with CSV header "a,x,b" and table
                     // (b,a), 有効列 is [0,2] and 型列 is [1,0].
-                    for (int i = 0; i < 開始列.Length; i++)
+                    for (int i = 0; i < 見出し.Length; i++)
                     {
-                        if (列名.Contains(開始列[i].ToString()))
+                        if (列名.Contains(見出し[i]))
                         {
-                            w_列名 = w_列名 + "[" + 開始列[i] + "],";
+                            w_列名 = w_列名 + "[" + 見出し[i] + "],";
                             有効列.Add(i);
-                            型列.Add(列名.IndexOf(開始列[i]));
+                            型列.Add(列名.IndexOf(見出し[i]));
                         }
                     }
                     w_列名 = w_列名.Trim(',');
@@ -163,34 +163,34 @@ namespace カテゴリページ更新君
                 }
             }
                 //結果出力CSV
-                string OutCsv_sb2 = "";
+                string OutCsv = "";
                 using (StreamWriter sw = new StreamWriter(Fname, false, Encoding.GetEncoding("shift_jis")))
                 {
                     for (int i = 0; i < dt.Columns.Count; i++)
                     {
-                        OutCsv_sb2 = OutCsv_sb2 + "\"" + dt.Columns[i].ColumnName + "\",";
+                        OutCsv = OutCsv + "\"" + dt.Columns[i].ColumnName + "\",";
                     }
-                    sw.WriteLine(OutCsv_sb2.Trim(','));
+                    sw.WriteLine(OutCsv.Trim(','));
                     foreach (DataRow item in dt.Rows)
                     {
-                        OutCsv_sb2 = "";
+                        OutCsv = "";
                         Application.DoEvents();
                         for (int i = 0; i < dt.Columns.Count; i++)
                         {
                             if (文字列カラム[i])
                             {
                                 // Doubles embedded quotes as CSV escaping.
-                                OutCsv_sb2 = OutCsv_sb2 + "\"" + item[i].ToString().Replace("\"", "\"\"") + "\",";
+                                OutCsv = OutCsv + "\"" + item[i].ToString().Replace("\"", "\"\"") + "\",";
                             }
                             else
                             {
                                 // Non-string values are written unquoted, using the current
                                 // culture's ToString format.
-                                OutCsv_sb2 = OutCsv_sb2 + item[i].ToString() + ",";
+                                OutCsv = OutCsv + item[i].ToString() + ",";
                             }
                         }
                         // Only the last comma goes, so trailing empty fields keep their place.
-                        sw.WriteLine(OutCsv_sb2.Remove(OutCsv_sb2.Length - 1));
+                        sw.WriteLine(OutCsv.Remove(OutCsv.Length - 1));
                     }
 
                 }

@@ -24,10 +24,6 @@ namespace カテゴリページ更新君
                 if (Cn.State == ConnectionState.Closed) Cn.Open();
                 try
                 {
-
-
-                    //取得セット　熟慮しない残り指示
-
                     ArrayList 文字でない列 = new ArrayList();
                     // Columns listed here keep their typed value. All others are sent as strings.
                     文字でない列.Add("取得");
