@@ -41,7 +41,7 @@ namespace カテゴリページ更新君
             this.ControlBox = false;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Controls.Add(this.label1);
-            // Cancel_From(false) closes this message by the name it gives the browser window.
+            // Cancel_Form(false) closes this message by the name it gives the browser window.
             this.Name = "ChromeForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "中止";

@@ -54,8 +54,8 @@ namespace カテゴリページ更新君
             {
                 // First() throws when no link with this text exists, even though the set select
                 // was found.
-                var l2 = doc.getElementsByTagName("a").Cast<IHTMLElement>().Where(x => x.innerText != null && x.innerText.Contains("カテゴリセットの設定")).First();
-                Set取得(l2.getAttribute("href"));
+                var setLink = doc.getElementsByTagName("a").Cast<IHTMLElement>().Where(x => x.innerText != null && x.innerText.Contains("カテゴリセットの設定")).First();
+                Set取得(setLink.getAttribute("href"));
             }
             else
             {
@@ -98,7 +98,7 @@ namespace カテゴリページ更新君
             IHTMLDocument2 doc2 = (IHTMLDocument2)doc;
             doc2.write(HTML);
             // DOM
-            IHTMLElementCollection tagNameList_td = doc.getElementsByTagName("tr");
+            IHTMLElementCollection tagNameList_tr = doc.getElementsByTagName("tr");
 
             Form1.Cn.Open();
             try
@@ -107,7 +107,7 @@ namespace カテゴリページ更新君
 
 
 
-                foreach (IHTMLElement item in tagNameList_td)
+                foreach (IHTMLElement item in tagNameList_tr)
                 {
 
                     // Only rows with a white background are data rows. Their first three fonts are
@@ -143,7 +143,7 @@ namespace カテゴリページ更新君
                             cm.Parameters.AddWithValue("@no", data[0]);
 
                             //クエリを実行する（行数が戻る）
-                            int count = cm.ExecuteNonQuery();
+                            cm.ExecuteNonQuery();
                         }
                         Application.DoEvents();
                     }
@@ -162,7 +162,7 @@ namespace カテゴリページ更新君
         }
 
 
-        public static void categrySET変更(string setNO)
+        public static void categorySET変更(string setNO)
         {
             string scriptCategory = "var selects = document.getElementsByName('category_set_id');"
                                    +"var options=selects[0].getElementsByTagName('option');"
@@ -214,11 +214,11 @@ namespace カテゴリページ更新君
 
 
             // DOM
-            IHTMLElementCollection tagNameList_td = doc.getElementsByTagName("tr");
+            IHTMLElementCollection tagNameList_tr = doc.getElementsByTagName("tr");
 
-            string Cru = "";
+            string 一覧 = "";
             int i = 1;
-            foreach (IHTMLElement item in tagNameList_td)
+            foreach (IHTMLElement item in tagNameList_tr)
             {
                 if(item.innerHTML.Contains("category_id"))
                 { 
@@ -243,14 +243,14 @@ namespace カテゴリページ更新君
                    
                             IHTMLElement val = doc2e.getElementsByTagName("input").item(0) as IHTMLElement;
 
-                            Cru = Cru + (string)val.getAttribute("value") + "|";
+                            一覧 = 一覧 + (string)val.getAttribute("value") + "|";
 
                             val = doc2e.getElementsByTagName("font").item(1) as IHTMLElement;
                             string space = new string('§', kaiso);
                             // Fields are joined with '|' and rows end with '\n', so a category
                             // name holding either character would shift the split columns read
                             // below.
-                            Cru = Cru + space + val.innerText + "|";
+                            一覧 = 一覧 + space + val.innerText + "|";
 
 
 
@@ -259,13 +259,13 @@ namespace カテゴリページ更新君
                             // When the fourth font holds "複数", the status is taken from the fifth
                             // font instead.
                             if (!val.innerText.Contains("複数")) {
-                                Cru = Cru + val.innerText + "\n";
+                                一覧 = 一覧 + val.innerText + "\n";
                                
                             }
                             else
                             {
                                 val = doc2e.getElementsByTagName("font").item(4) as IHTMLElement;
-                                Cru = Cru + val.innerText + "\n";
+                                一覧 = 一覧 + val.innerText + "\n";
                             }
 
 
@@ -278,7 +278,7 @@ namespace カテゴリページ更新君
             }
 
 
-            string[] rows = Cru.Split('\n');
+            string[] rows = 一覧.Split('\n');
             string[] data = new string[5];
 
             // The shared connection is opened here and closed after the loop, also when a row
@@ -296,8 +296,8 @@ namespace カテゴリページ更新君
 
                     string[] cut = rows[r].Split('|');
 
-                    string A2 = "";
-                    string A3 = "";
+                    string フルパス = "";
+                    string カテゴリ名 = "";
 
                     // Rows with no "&nbsp;" have depth 0 and are not stored, and they never touch the
                     // held parent levels.
@@ -321,8 +321,8 @@ namespace カテゴリページ更新君
                             data[0]= cut[1].Replace("§", "").Replace("&amp;", "＆");
                             // Text from the first "(" on is cut off, so a name like "A(3)" is stored
                             // as "A". A name that itself holds "(" is cut at that point too.
-                            A2 = data[0].Split('(')[0];
-                            A3 = data[0].Split('(')[0];
+                            フルパス = data[0].Split('(')[0];
+                            カテゴリ名 = data[0].Split('(')[0];
                             data[1] = "";
                             data[2] = "";
                             data[3] = "";
@@ -330,49 +330,49 @@ namespace カテゴリページ更新君
                             break;
                         case 2:
                             data[1] = cut[1].Replace("§", "").Replace("&amp;", "＆");
-                            A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0];
-                            A3 = data[1].Split('(')[0];
+                            フルパス = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0];
+                            カテゴリ名 = data[1].Split('(')[0];
                             break;
                         case 3:
                             data[2] = cut[1].Replace("§", "").Replace("&amp;", "＆");
-                            A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0];
-                            A3 = data[2].Split('(')[0];
+                            フルパス = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0];
+                            カテゴリ名 = data[2].Split('(')[0];
                             break;
                         case 4:
                             data[3] = cut[1].Replace("§", "").Replace("&amp;", "＆");
-                            A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0] + @"\" + data[3].Split('(')[0];
-                            A3 = data[3].Split('(')[0];
+                            フルパス = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0] + @"\" + data[3].Split('(')[0];
+                            カテゴリ名 = data[3].Split('(')[0];
                             break;
                         default:
                             data[4] = cut[1].Replace("§", "").Replace("&amp;", "＆");
-                            A2 = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0] + @"\" + data[3].Split('(')[0] + @"\" + data[4].Split('(')[0];
-                            A3 = data[4].Split('(')[0];
+                            フルパス = data[0].Split('(')[0] + @"\" + data[1].Split('(')[0] + @"\" + data[2].Split('(')[0] + @"\" + data[3].Split('(')[0] + @"\" + data[4].Split('(')[0];
+                            カテゴリ名 = data[4].Split('(')[0];
                             break;
 
 
                     }
 
-                    string stastas = "0";
+                    string status = "0";
                     // Only the exact text "非表示" maps to status 1; anything else is stored as 0.
                     if (cut[2] == "非表示")
                     {
-                        stastas = "1";
+                        status = "1";
                     }
                     OleDbCommand cm = Form1.Cn.CreateCommand();
                     //CommandにINSERT文(SQL)を指定
                     cm.CommandText = "INSERT INTO [category]([カテゴリ名],[No],[ステータス],[セット番号],[順位],[フルパス]) VALUES (?,?,?,?,?,?)";
-                    cm.Parameters.AddWithValue("@name", A3);
+                    cm.Parameters.AddWithValue("@name", カテゴリ名);
                     cm.Parameters.AddWithValue("@no", cut[0]);
-                    cm.Parameters.AddWithValue("@status", stastas);
+                    cm.Parameters.AddWithValue("@status", status);
                     cm.Parameters.AddWithValue("@set", Sno);
                     // The order stored is the index in the split row list, so it follows page order.
                     // Numbers can skip where rows are dropped above.
                     cm.Parameters.AddWithValue("@order", r);
-                    cm.Parameters.AddWithValue("@path", A2);
+                    cm.Parameters.AddWithValue("@path", フルパス);
 
 
                     //クエリを実行する（行数が戻る）
-                    int count = cm.ExecuteNonQuery();
+                    cm.ExecuteNonQuery();
 
                     Application.DoEvents();
                 }

@@ -75,7 +75,7 @@ namespace カテゴリページ更新君
             IHTMLDocument2 doc2 = (IHTMLDocument2)doc;
             doc2.write(new object[] { html });
             OleDbCommand Cm = Cn.CreateCommand();
-            bool zenkai = false;
+            bool 追加あり = false;
 
             // item(0) fails with a null reference if the page has no element with this name, for
             // example when the HTML came back empty.
@@ -103,7 +103,7 @@ namespace カテゴリページ更新君
                     // Set when at least one option not yet in Form1.comTable was inserted; the
                     // caller receives it as the return value. Form1.comTable itself is not updated
                     // here.
-                    zenkai = true;
+                    追加あり = true;
                 }
                 i++;
             }
@@ -125,7 +125,7 @@ namespace カテゴリページ更新君
                     Cm.Parameters.AddWithValue("@p3", i);
                     Cm.Parameters.AddWithValue("@p4", s);
                     Cm.ExecuteNonQuery();
-                    zenkai = true;
+                    追加あり = true;
                 }
                 i++;
             }
@@ -145,7 +145,7 @@ namespace カテゴリページ更新君
                     Cm.Parameters.AddWithValue("@p3", i);
                     Cm.Parameters.AddWithValue("@p4", s);
                     Cm.ExecuteNonQuery();
-                    zenkai = true;
+                    追加あり = true;
                 }
                 i++;
             }
@@ -165,7 +165,7 @@ namespace カテゴリページ更新君
                     Cm.Parameters.AddWithValue("@p3", i);
                     Cm.Parameters.AddWithValue("@p4", s);
                     Cm.ExecuteNonQuery();
-                    zenkai = true;
+                    追加あり = true;
                 }
                 i++;
             }
@@ -185,7 +185,7 @@ namespace カテゴリページ更新君
                     Cm.Parameters.AddWithValue("@p3", i);
                     Cm.Parameters.AddWithValue("@p4", s);
                     Cm.ExecuteNonQuery();
-                    zenkai = true;
+                    追加あり = true;
                 }
                 i++;
             }
@@ -207,11 +207,11 @@ namespace カテゴリページ更新君
                     Cm.Parameters.AddWithValue("@p3", i);
                     Cm.Parameters.AddWithValue("@p4", s);
                     Cm.ExecuteNonQuery();
-                    zenkai = true;
+                    追加あり = true;
                 }
                 i++;
             }
-            return zenkai;
+            return 追加あり;
         }
 
 
@@ -274,7 +274,7 @@ namespace カテゴリページ更新君
             buf = NZ(buf, "");
             DR[9] = buf;
             s += string.Format("[{0}]=?,", "カテゴリ説明文上");
-            Cmd.Parameters.AddWithValue("@p6", NZ(buf, ""));
+            Cmd.Parameters.AddWithValue("@p6", buf);
             
             ColSelect = doc.getElementsByName("leader");
             buf = ColSelect.item(0, System.Type.Missing).value;
@@ -325,14 +325,14 @@ namespace カテゴリページ更新君
                 buf = buf.Replace("\n", "§");
                 buf = buf.Replace("§", "\r\n");
 
-                ZalmeFenタグ削除 EC = new ZalmeFenタグ削除();
+                ZalmeFenタグ削除 タグ削除 = new ZalmeFenタグ削除();
 
-                EC.HTTP削除(buf);
+                タグ削除.HTTP削除(buf);
 
-                if (EC.H_Kaku)
+                if (タグ削除.H_Kaku)
                 {
                     //結果
-                    DR[16] = EC.N_HTML;
+                    DR[16] = タグ削除.N_HTML;
                 }
                 else
                 {
@@ -340,7 +340,6 @@ namespace カテゴリページ更新君
                     // text unchanged.
                     DR[16] = DR[14];
                 }
-                EC = null;
             }
             else
             {
@@ -370,7 +369,7 @@ namespace カテゴリページ更新君
             // The last fragment has no trailing comma and also clears the error column for this
             // row.
             s += string.Format("[{0}]=?,[error]=''", "ステータス");
-            Cmd.Parameters.AddWithValue("@p14", (buf).Trim());
+            Cmd.Parameters.AddWithValue("@p14", buf.Trim());
 
             Cmd.CommandText = string.Format("UPDATE category SET {0} WHERE [No]=?", s);
             // Added last because the WHERE placeholder comes after all SET placeholders.

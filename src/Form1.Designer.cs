@@ -41,7 +41,7 @@ namespace カテゴリページ更新君
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
             this.選択行チェックToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.選択行チェック外すToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.すべてテェックToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.すべてチェックToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.すべてチェック外すToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.チェック行を絞込ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
@@ -142,7 +142,7 @@ namespace カテゴリページ更新君
             this.toolStripMenuItem2,
             this.選択行チェックToolStripMenuItem,
             this.選択行チェック外すToolStripMenuItem,
-            this.すべてテェックToolStripMenuItem,
+            this.すべてチェックToolStripMenuItem,
             this.すべてチェック外すToolStripMenuItem,
             this.チェック行を絞込ToolStripMenuItem,
             this.toolStripMenuItem3,
@@ -213,12 +213,12 @@ namespace カテゴリページ更新君
             this.選択行チェック外すToolStripMenuItem.Text = "選択行チェック外す";
             this.選択行チェック外すToolStripMenuItem.Click += new System.EventHandler(this.選択行チェック外すToolStripMenuItem_Click);
             // 
-            // すべてテェックToolStripMenuItem
+            // すべてチェックToolStripMenuItem
             // 
-            this.すべてテェックToolStripMenuItem.Name = "すべてテェックToolStripMenuItem";
-            this.すべてテェックToolStripMenuItem.Size = new System.Drawing.Size(228, 22);
-            this.すべてテェックToolStripMenuItem.Text = "すべてチェック";
-            this.すべてテェックToolStripMenuItem.Click += new System.EventHandler(this.すべてチェックToolStripMenuItem_Click);
+            this.すべてチェックToolStripMenuItem.Name = "すべてチェックToolStripMenuItem";
+            this.すべてチェックToolStripMenuItem.Size = new System.Drawing.Size(228, 22);
+            this.すべてチェックToolStripMenuItem.Text = "すべてチェック";
+            this.すべてチェックToolStripMenuItem.Click += new System.EventHandler(this.すべてチェックToolStripMenuItem_Click);
             // 
             // すべてチェック外すToolStripMenuItem
             // 
@@ -657,7 +657,7 @@ namespace カテゴリページ更新君
         private System.Windows.Forms.ToolStripMenuItem 検索置換ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 選択行チェックToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 選択行チェック外すToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem すべてテェックToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem すべてチェックToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem すべてチェック外すToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;

@@ -87,7 +87,7 @@ namespace カテゴリページ更新君
                 string backupPath = AppDataPath + @"\backup";
                 if (!Directory.Exists(backupPath))
                 {
-                    System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(backupPath);
+                    Directory.CreateDirectory(backupPath);
                 }
 
                 //フォーム設定
@@ -185,7 +185,6 @@ namespace カテゴリページ更新君
             comTable.PrimaryKey = new DataColumn[] { comTable.Columns["検索"] };
 
 
-            OleDbCommand cmd = Cn.CreateCommand();
             DataRow dr;
             if (Wtable.Rows.Count == 0)
             {
@@ -382,20 +381,20 @@ namespace カテゴリページ更新君
                     if (Gstop)
                     {
                         Gstop = false;
-                        Cancel_From(false);
+                        Cancel_Form(false);
                         使用有無(true);
                         return;
                     }
-                    bool LOG=RmsLongin();
+                    bool ログイン=RmsLogin();
                     if (Gstop)
                     {
                         Gstop = false;
-                        Cancel_From(false);
+                        Cancel_Form(false);
                         使用有無(true);
                         if (Cn.State == ConnectionState.Open) Cn.Close();
                         return;
                     }
-                    if (!LOG)
+                    if (!ログイン)
                     {
                         Form_Close();
                         MessageBox.Show("楽天RMSにログインできませんでした。\r\nログイン情報の確認をお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -407,7 +406,7 @@ namespace カテゴリページ更新君
                         if (Gstop)
                         {
                             Gstop = false;
-                            Cancel_From(false);
+                            Cancel_Form(false);
                             使用有無(true);
                             if (Cn.State == ConnectionState.Open) Cn.Close();
                             return;
@@ -429,7 +428,7 @@ namespace カテゴリページ更新君
                 }
             }
         }
-        private bool RmsLongin()
+        private bool RmsLogin()
         {
             try
             {
@@ -454,7 +453,6 @@ namespace カテゴリページ更新君
             Gstop = false;
             Form_Close();
             Mbin.Filter = null;
-            DataGridViewCell sentaku = dataGridView1.CurrentCell;
             dataGridView1.EndEdit();
             dataGridView1.CurrentCell = null;
 
@@ -487,25 +485,25 @@ namespace カテゴリページ更新君
                 {
                     
                     Gstop = false;
-                    Cancel_From(false);
+                    Cancel_Form(false);
                     使用有無(true);
                     if (Cn.State == ConnectionState.Open) Cn.Close();
                     return;
                 }
                 waitPictureOn();
                 //楽天ログイン
-                bool LOG =RmsLongin();
+                bool ログイン =RmsLogin();
                 if (Gstop)
                 {
                     
 
                     Gstop = false;
-                    Cancel_From(false);
+                    Cancel_Form(false);
                     使用有無(true);
                     if (Cn.State == ConnectionState.Open) Cn.Close();
                     return;
                 }
-                if (!LOG )
+                if (!ログイン )
                 {
                     Form_Close();
                     MessageBox.Show("楽天RMSにログインできませんでした。\r\nログイン情報の確認をお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -514,13 +512,13 @@ namespace カテゴリページ更新君
                 else
                 {
                     //ブラウザー解析
-                    categry解析Chrome();
+                    category解析Chrome();
 
                     Form_Close();
                     if (Gstop)
                     {
                         Gstop = false;
-                        Cancel_From(false);
+                        Cancel_Form(false);
                         使用有無(true);
                         if (Cn.State == ConnectionState.Open) Cn.Close();
                         return;
@@ -536,7 +534,7 @@ namespace カテゴリページ更新君
             }
 
         }
-        private void categry解析Chrome()
+        private void category解析Chrome()
         {
             if (Cn.State == ConnectionState.Closed) Cn.Open();
             OleDbCommand cmd = Cn.CreateCommand();
@@ -564,7 +562,7 @@ namespace カテゴリページ更新君
                     if (!(セット番号 == int.Parse(dataGridView1["セット番号", i].Value.ToString())))
                     {
                         セット番号 = int.Parse(dataGridView1["セット番号", i].Value.ToString());
-                        Category一覧取得.categrySET変更(セット番号.ToString());
+                        Category一覧取得.categorySET変更(セット番号.ToString());
                     }
                 }
                 label1.Text = string.Format("{0}/{1}件", カウント, dataGridView1.RowCount);
@@ -618,35 +616,32 @@ namespace カテゴリページ更新君
 
         private void button1_Click(object sender, EventArgs e)
         {
-            bool ネ = RmsLongin();
+            RmsLogin();
 
-            DataGridViewRow aaa = dataGridView1.Rows[323];
-
-            
-            Category更新.更新(aaa, dataGridView1["セット番号", 323].Value.ToString());
+            Category更新.更新(dataGridView1.Rows[323], dataGridView1["セット番号", 323].Value.ToString());
         }
 
         private void 検索置換ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             
-            List<DataGridViewCell> sells = new List<DataGridViewCell>();
+            List<DataGridViewCell> cells = new List<DataGridViewCell>();
             foreach (DataGridViewCell cc in dataGridView1.SelectedCells)
             {
-                sells.Add(cc);
+                cells.Add(cc);
             }
             DataGridViewCell back = dataGridView1.CurrentCell;
             dataGridView1.CurrentCell = null;
             dataGridView1.CurrentCell = back;
-            foreach (DataGridViewCell cc in sells)
+            foreach (DataGridViewCell cc in cells)
             {
                 cc.Selected = true;
             }
             
             if (Application.OpenForms["serach"] == null)
             {
-                serach seach = new serach(this, 戻すToolStripMenuItem);
-                seach.G = dataGridView1;
-                seach.Show();
+                serach search = new serach(this, 戻すToolStripMenuItem);
+                search.G = dataGridView1;
+                search.Show();
             }
             
         }
@@ -692,20 +687,20 @@ namespace カテゴリページ更新君
                 data.Add(cl.RowIndex);
             }
             int column = dataGridView1.CurrentCell.ColumnIndex;
-            int ato = 0;
+            int 対象列 = 0;
             if (column > 1)
             {
                 ButtonTextCustomizableMessageBox MsgBox = new ButtonTextCustomizableMessageBox();
                 MsgBox.ButtonText.Yes = "取得";
                 MsgBox.ButtonText.No = "更新";
-                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) ato = 0;
-                else ato = 1;
+                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) 対象列 = 0;
+                else 対象列 = 1;
             }
-            else ato = column;
+            else 対象列 = column;
                 
             foreach (int ix in data)
             {
-                dataGridView1[ato, ix].Value = true;
+                dataGridView1[対象列, ix].Value = true;
             }
             手動 = true;
         }
@@ -722,19 +717,19 @@ namespace カテゴリページ更新君
                 data.Add(cl.RowIndex);
             }
             int column = dataGridView1.CurrentCell.ColumnIndex;
-            int ato = 0;
+            int 対象列 = 0;
             if (column > 1)
             {
                 ButtonTextCustomizableMessageBox MsgBox = new ButtonTextCustomizableMessageBox();
                 MsgBox.ButtonText.Yes = "取得";
                 MsgBox.ButtonText.No = "更新";
-                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) ato = 0;
-                else ato = 1;
+                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) 対象列 = 0;
+                else 対象列 = 1;
             }
-            else ato = column;
+            else 対象列 = column;
             foreach (int ix in data)
             {
-                dataGridView1[ato, ix].Value = false;
+                dataGridView1[対象列, ix].Value = false;
             }
             手動 = true;
         }
@@ -751,19 +746,19 @@ namespace カテゴリページ更新君
             手動 = false;
             backTable = Mtable;
             backup.backup追加(Mtable, 戻すToolStripMenuItem);
-            int ato = 0;
+            int 対象列 = 0;
             if (column > 1)
             {
                 ButtonTextCustomizableMessageBox MsgBox = new ButtonTextCustomizableMessageBox();
                 MsgBox.ButtonText.Yes = "取得";
                 MsgBox.ButtonText.No = "更新";
-                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) ato = 0;
-                else ato = 1;
+                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) 対象列 = 0;
+                else 対象列 = 1;
             }
-            else ato = column;
+            else 対象列 = column;
             for (int i = 0; i < dataGridView1.RowCount; i++)
             {
-                dataGridView1[ato, i].Value = true;
+                dataGridView1[対象列, i].Value = true;
             }
             dataGridView1.CurrentCell = null;
             手動 = true;
@@ -781,19 +776,19 @@ namespace カテゴリページ更新君
             手動 = false;
             backTable = Mtable;
             backup.backup追加(Mtable, 戻すToolStripMenuItem);
-            int ato = 0;
+            int 対象列 = 0;
             if (column > 1)
             {
                 ButtonTextCustomizableMessageBox MsgBox = new ButtonTextCustomizableMessageBox();
                 MsgBox.ButtonText.Yes = "取得";
                 MsgBox.ButtonText.No = "更新";
-                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) ato = 0;
-                else ato = 1;
+                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) 対象列 = 0;
+                else 対象列 = 1;
             }
-            else ato = column;
+            else 対象列 = column;
             for (int i = 0; i < dataGridView1.RowCount; i++)
             {
-                dataGridView1[ato, i].Value = false;
+                dataGridView1[対象列, i].Value = false;
             }
             dataGridView1.CurrentCell = null;
             手動 = true;
@@ -804,7 +799,6 @@ namespace カテゴリページ更新君
         {
             Form_Close();
             Mbin.Filter = null;
-            DataGridViewCell sentaku = dataGridView1.CurrentCell;
             dataGridView1.EndEdit();
             dataGridView1.CurrentCell = null;
 
@@ -833,15 +827,15 @@ namespace カテゴリページ更新君
             {
                 waitPictureOn();
                 //楽天ログイン
-                bool LOG = RmsLongin();
-                if (!LOG)
+                bool ログイン = RmsLogin();
+                if (!ログイン)
                 {
                     Form_Close();
                     MessageBox.Show("楽天RMSにログインできませんでした。\r\nログイン情報の確認をお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Error);                    
                 }
                 else
                 {
-                    UpdateChorme();
+                    UpdateChrome();
                     MessageBox.Show("変更処理終了しました。", "変更確認", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     Form_Close();
                 }
@@ -852,7 +846,7 @@ namespace カテゴリページ更新君
             }
 
         }
-        private void UpdateChorme()
+        private void UpdateChrome()
         {
             #region
             if (File.Exists(AppDataPath + @"\error.txt")) File.Delete(AppDataPath + @"\error.txt");
@@ -869,7 +863,7 @@ namespace カテゴリページ更新君
                     if (!(セット番号 == int.Parse(dataGridView1["セット番号", i].Value.ToString())))
                     {
                         セット番号 = int.Parse(dataGridView1["セット番号", i].Value.ToString());
-                        Category一覧取得.categrySET変更(セット番号.ToString());
+                        Category一覧取得.categorySET変更(セット番号.ToString());
                     }
                 }
                 dataGridView1.CurrentCell = dataGridView1[0, i];
@@ -971,14 +965,14 @@ namespace カテゴリページ更新君
             backTable = Mtable;
             backup.backup追加(Mtable, 戻すToolStripMenuItem);
             CopyMoji = Clipboard.GetText();
-            foreach (DataGridViewCell db in dataGridView1.SelectedCells)
+            foreach (DataGridViewCell cell in dataGridView1.SelectedCells)
             {
-                if (dataGridView1.Columns[db.ColumnIndex].CellType.ToString() != "System.Windows.Forms.DataGridViewTextBoxCell")
+                if (dataGridView1.Columns[cell.ColumnIndex].CellType.ToString() != "System.Windows.Forms.DataGridViewTextBoxCell")
                 {
-                    DataRow[] drs = comTable.Select("項目名='" + dataGridView1.Columns[db.ColumnIndex].HeaderText.Replace("'", "''") + "' AND 項目値='" + CopyMoji.Replace("'", "''") + "'");
+                    DataRow[] drs = comTable.Select("項目名='" + dataGridView1.Columns[cell.ColumnIndex].HeaderText.Replace("'", "''") + "' AND 項目値='" + CopyMoji.Replace("'", "''") + "'");
                     if (drs.Length != 0)
                     {
-                        dataGridView1[db.ColumnIndex, db.RowIndex].Value = CopyMoji;
+                        dataGridView1[cell.ColumnIndex, cell.RowIndex].Value = CopyMoji;
                     }
                     else
                     {
@@ -987,7 +981,7 @@ namespace カテゴリページ更新君
                 }
                 else
                 {
-                dataGridView1[db.ColumnIndex, db.RowIndex].Value = CopyMoji;
+                dataGridView1[cell.ColumnIndex, cell.RowIndex].Value = CopyMoji;
                 }
             }
             手動 = true;
@@ -1039,8 +1033,6 @@ namespace カテゴリページ更新君
             Mtable.Clear();
             foreach (DataRow dr in backupD[backupD.Count-1].Rows)
             {
-                DataRow hako = Mtable.NewRow();
-                hako.ItemArray = dr.ItemArray;
                 Mtable.ImportRow(dr);
             }            
             backup.backup削除(戻すToolStripMenuItem);
@@ -1061,9 +1053,9 @@ namespace カテゴリページ更新君
         {
             //次タグ振り受けのフルパス作製
             if (dataGridView1.Columns[e.ColumnIndex].Name == "カテゴリ名") {
-                string hairetsu = dataGridView1["フルパス", e.RowIndex].Value.ToString();
-                hairetsu = hairetsu.Substring(0,hairetsu.LastIndexOf("\\")+1);
-                dataGridView1["フルパス", e.RowIndex].Value = hairetsu + dataGridView1["カテゴリ名", e.RowIndex].Value;
+                string 親パス = dataGridView1["フルパス", e.RowIndex].Value.ToString();
+                親パス = 親パス.Substring(0,親パス.LastIndexOf("\\")+1);
+                dataGridView1["フルパス", e.RowIndex].Value = 親パス + dataGridView1["カテゴリ名", e.RowIndex].Value;
             }
             http数();
             if (手動)
@@ -1080,22 +1072,22 @@ namespace カテゴリページ更新君
             dataGridView1.EndEdit();
             int column = dataGridView1.CurrentCell.ColumnIndex;
             //どっち調べる？
-            int ato=0;
+            int 対象列=0;
             dataGridView1.CurrentCell = null;
             if (column > 1)
             {
                 ButtonTextCustomizableMessageBox MsgBox = new ButtonTextCustomizableMessageBox();
                 MsgBox.ButtonText.Yes = "取得";
                 MsgBox.ButtonText.No = "更新";
-                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) ato = 0;
-                else ato = 1;
+                if (MsgBox.Show("どちらに適応しますか", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) 対象列 = 0;
+                else 対象列 = 1;
             }
-            else ato = column;
+            else 対象列 = column;
 
-            string column1;
-            if (ato==0) column1 = "取得=true";
-            else column1 = "更新=true";
-            Mbin.Filter = column1;
+            string filter;
+            if (対象列==0) filter = "取得=true";
+            else filter = "更新=true";
+            Mbin.Filter = filter;
 
             dataGridView1.CurrentCell = null;
         }
@@ -1139,14 +1131,14 @@ namespace カテゴリページ更新君
             }
             dataGridView1.CurrentCell = null;
             if (Cn.State == ConnectionState.Closed) Cn.Open();
-            foreach (DataRow id in data)
+            foreach (DataRow row in data)
             {
-                id["favorite"] = false;
+                row["favorite"] = false;
                 
                 string cmdText = "UPDATE category SET favorite=false WHERE [No]=?";
                 OleDbCommand cm = Cn.CreateCommand();
                 cm.CommandText = cmdText;
-                cm.Parameters.Add("@No", OleDbType.VarWChar).Value = NZ(Convert.ToString(id["No"]));
+                cm.Parameters.Add("@No", OleDbType.VarWChar).Value = NZ(Convert.ToString(row["No"]));
                 cm.ExecuteNonQuery();
             }
             if (Cn.State == ConnectionState.Open) Cn.Close();
@@ -1190,7 +1182,7 @@ namespace カテゴリページ更新君
                     Rectangle cellBounds = e.CellBounds;
                     cellBounds.Inflate(-2, -2);
                     //お気に入り行番号表示
-                    if ((bool)(dataGridView1["favorite", e.RowIndex].Value))
+                    if ((bool)dataGridView1["favorite", e.RowIndex].Value)
                     {
                         using (Font font1 = new Font("メイリオ", 9))
                         {
@@ -1306,27 +1298,27 @@ namespace カテゴリページ更新君
                             string 表示 = "";
                             if (dataGridView1[e.ColumnIndex, e.RowIndex].Value.ToString().Length > 256)
                             {
-                                string aa = dataGridView1[e.ColumnIndex, e.RowIndex].Value.ToString().Substring(0, 256).Replace("\r\n", "").Replace("\n", "");
-                                List<string> asas = new List<string>();
-                                for (int i = 0; i < aa.Length; i += 30)
+                                string 本文 = dataGridView1[e.ColumnIndex, e.RowIndex].Value.ToString().Substring(0, 256).Replace("\r\n", "").Replace("\n", "");
+                                List<string> 行 = new List<string>();
+                                for (int i = 0; i < 本文.Length; i += 30)
                                 {
-                                    if (aa.Length < i + 30) asas.Add(aa.Substring(i));
-                                    else asas.Add(aa.Substring(i, 30));
+                                    if (本文.Length < i + 30) 行.Add(本文.Substring(i));
+                                    else 行.Add(本文.Substring(i, 30));
                                 }
-                                表示 = string.Join("\n", asas);
+                                表示 = string.Join("\n", 行);
                                 表示 = "ダブルクリックにて編集画面にする。\n\n"  + 表示 + ".....";
                                 e.ToolTipText = 表示;
                             }
                             else
                             {
-                                string aa = dataGridView1[e.ColumnIndex, e.RowIndex].Value.ToString().Replace("\r\n", "").Replace("\n", "");
-                                List<string> asas = new List<string>();
-                                for (int i = 0; i < aa.Length; i += 30)
+                                string 本文 = dataGridView1[e.ColumnIndex, e.RowIndex].Value.ToString().Replace("\r\n", "").Replace("\n", "");
+                                List<string> 行 = new List<string>();
+                                for (int i = 0; i < 本文.Length; i += 30)
                                 {
-                                    if (aa.Length < i + 30) asas.Add(aa.Substring(i));
-                                    else asas.Add(aa.Substring(i, 30));
+                                    if (本文.Length < i + 30) 行.Add(本文.Substring(i));
+                                    else 行.Add(本文.Substring(i, 30));
                                 }
-                                表示 = string.Join("\n", asas);
+                                表示 = string.Join("\n", 行);
                                 表示 = "ダブルクリックにて編集画面にする。\n\n"  + 表示;
                                 e.ToolTipText = 表示;
                             }
@@ -1356,8 +1348,8 @@ namespace カテゴリページ更新君
             int 列番号 = dataGridView1.CurrentCell.RowIndex;
             waitPictureOn();
             //楽天ログイン
-            bool LOG = RmsLongin();
-            if (!LOG)
+            bool ログイン = RmsLogin();
+            if (!ログイン)
             {
                 Form_Close();
                 MessageBox.Show("楽天RMSにログインできませんでした。\r\nログイン情報の確認をお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Error);                
@@ -1370,11 +1362,11 @@ namespace カテゴリページ更新君
                     if (!(セット番号 == int.Parse(dataGridView1["セット番号", 列番号].Value.ToString())))
                     {
                         セット番号 = int.Parse(dataGridView1["セット番号", 列番号].Value.ToString());
-                        Category一覧取得.categrySET変更(セット番号.ToString());
+                        Category一覧取得.categorySET変更(セット番号.ToString());
                     }
                 }
                 System.Windows.Forms.DataGridViewRow 表示 = dataGridView1.Rows[列番号];
-                string 更新 = Category更新.更新(表示,dataGridView1["セット番号", 列番号].Value.ToString());
+                Category更新.更新(表示,dataGridView1["セット番号", 列番号].Value.ToString());
                 MessageBox.Show("表示しました。\r\n確認をお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             waitPictureOff();
@@ -1653,32 +1645,32 @@ namespace カテゴリページ更新君
             if (Gstop)
             {
                 Gstop = false;
-                Cancel_From(false);
+                Cancel_Form(false);
                 使用有無(true);
                 if (Cn.State == ConnectionState.Open) Cn.Close();
                 return;
             }
 
-            bool LOG = RmsLongin();
+            bool ログイン = RmsLogin();
             if (Gstop)
             {
                 Gstop = false;
-                Cancel_From(false);
+                Cancel_Form(false);
                 使用有無(true);
                 if (Cn.State == ConnectionState.Open) Cn.Close();
                 return;
             }
-            if (!LOG)
+            if (!ログイン)
             {
                 MessageBox.Show("楽天RMSにログインできませんでした。\r\nログイン情報の確認をお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Error);                
             }
             else
             {
-                Category一覧取得.categrySET変更(comboBox1.SelectedValue.ToString());
+                Category一覧取得.categorySET変更(comboBox1.SelectedValue.ToString());
                 if (Gstop)
                 {
                     Gstop = false;
-                    Cancel_From(false);
+                    Cancel_Form(false);
                     使用有無(true);
                     if (Cn.State == ConnectionState.Open) Cn.Close();
                     return;
@@ -1687,7 +1679,7 @@ namespace カテゴリページ更新君
                 if (Gstop)
                 {
                     Gstop = false;
-                    Cancel_From(false);
+                    Cancel_Form(false);
                     使用有無(true);
                     if (Cn.State == ConnectionState.Open) Cn.Close();
                     return;
@@ -1729,7 +1721,7 @@ namespace カテゴリページ更新君
                     if(Gstop)
                     {
                         Gstop = false;
-                        Cancel_From(false);
+                        Cancel_Form(false);
                         使用有無(true);
                         if (Cn.State == ConnectionState.Open) Cn.Close();
                         Mbin.Filter = null;
@@ -1743,7 +1735,7 @@ namespace カテゴリページ更新君
                     if (Gstop)
                     {
                         Gstop = false;
-                        Cancel_From(false);
+                        Cancel_Form(false);
                         使用有無(true);
                         if (Cn.State == ConnectionState.Open) Cn.Close();
                         Mbin.Filter = null;
@@ -1778,7 +1770,7 @@ namespace カテゴリページ更新君
                     if (Gstop)
                     {
                         Gstop = false;
-                        Cancel_From(false);
+                        Cancel_Form(false);
                         使用有無(true);
                         if (Cn.State == ConnectionState.Open) Cn.Close();
                         Mbin.Filter = null;
@@ -1792,7 +1784,7 @@ namespace カテゴリページ更新君
                     if (Gstop)
                     {
                         Gstop = false;
-                        Cancel_From(false);
+                        Cancel_Form(false);
                         使用有無(true);
                         if (Cn.State == ConnectionState.Open) Cn.Close();
                         Mbin.Filter = null;
@@ -1860,7 +1852,7 @@ namespace カテゴリページ更新君
             versionForm versionForm = new versionForm();
             versionForm.ShowDialog();
         }
-        private void Cancel_From(Boolean Ckaku)
+        private void Cancel_Form(Boolean Ckaku)
         {
             if (Ckaku)
             {
@@ -1885,7 +1877,7 @@ namespace カテゴリページ更新君
         private void button3_Click(object sender, EventArgs e)
         {
             Gstop = true;
-            Cancel_From(true);
+            Cancel_Form(true);
         }
         private void Form_Close()
         {

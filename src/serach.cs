@@ -29,7 +29,7 @@ namespace カテゴリページ更新君
             InitializeComponent();
         }
 
-        private bool ChekType = false;
+        private bool テキスト列 = false;
     
 
 
@@ -94,7 +94,7 @@ namespace カテゴリページ更新君
            
             
 
-            if (ChekType)
+            if (テキスト列)
             {
                 if (Rno == -1) Rno = 0;
                 for (int i = Rno; i < G.Rows.Count; i++)
@@ -209,7 +209,7 @@ namespace カテゴリページ更新君
             try
             {
                 // CurrentCell is null when no cell is current. The handler then returns early, so
-                // Cno, Cname, Rno and ChekType keep their previous values.
+                // Cno, Cname, Rno and テキスト列 keep their previous values.
                 Cno = G.CurrentCell.ColumnIndex;
             }
             catch
@@ -225,14 +225,14 @@ namespace カテゴリページ更新君
             if (G.Columns[Cno].CellType.ToString()== "System.Windows.Forms.DataGridViewTextBoxCell")
             {
 
-                ChekType = true;
+                テキスト列 = true;
             }
             else
             {
-                ChekType = false;
+                テキスト列 = false;
             }
             
-            if (ChekType)
+            if (テキスト列)
             {
                 textBox1.Visible = true;
                 textBox2.Visible = true;
@@ -307,7 +307,7 @@ namespace カテゴリページ更新君
             }
             // The header text is used as the field name in the filter, so it must match a column
             // name of the bound DataTable.
-            string filed = G.Columns[Cno].HeaderText;
+            string field = G.Columns[Cno].HeaderText;
             // Columns 0 and 1 cannot be filtered.
             if (Cno<2)
             {
@@ -353,7 +353,7 @@ namespace カテゴリページ更新君
 
             if (dt.Columns[Cno].DataType.ToString()=="System.String")
             {
-                if (ChekType)
+                if (テキスト列)
                 {
                     if (textBox1.Text.Length == 0)
                     {
@@ -365,11 +365,11 @@ namespace カテゴリページ更新君
                     {
                         // Single quotes are doubled for the filter syntax. The % wildcards make
                         // this a "contains" match.
-                        filter = filed + " LIKE '%" + textBox1.Text.Replace("'", "''") + "%'" + k;
+                        filter = field + " LIKE '%" + textBox1.Text.Replace("'", "''") + "%'" + k;
                     }
                     else
                     {
-                        filter = filed + " NOT LIKE '%" + textBox1.Text.Replace("'", "''") + "%'" + k;
+                        filter = field + " NOT LIKE '%" + textBox1.Text.Replace("'", "''") + "%'" + k;
                     }
                     source.Filter = filter;
                     if (G.RowCount == 0)
@@ -392,11 +392,11 @@ namespace カテゴリページ更新君
                     string filter;
                     if (!checkNot.Checked)
                     {
-                        filter = filed + "='" + comboBox1.SelectedValue.ToString().Replace("'", "''") + "'" + k;
+                        filter = field + "='" + comboBox1.SelectedValue.ToString().Replace("'", "''") + "'" + k;
                     }
                     else
                     {
-                        filter = filed + "<>'" + comboBox1.SelectedValue.ToString().Replace("'", "''") + "'" + k;
+                        filter = field + "<>'" + comboBox1.SelectedValue.ToString().Replace("'", "''") + "'" + k;
                     }
                     source.Filter = filter;
                     if (G.RowCount == 0)
@@ -424,11 +424,11 @@ namespace カテゴリページ更新君
                     // For non-string columns the keyword goes into the filter as typed, so it must
                     // be a valid literal for that column's type. For example, "5" works, while
                     // "abc" makes the filter throw.
-                    filter = filed + " = " + textBox1.Text + k;
+                    filter = field + " = " + textBox1.Text + k;
                 }
                 else
                 {
-                    filter = filed + " <> " + textBox1.Text + k;
+                    filter = field + " <> " + textBox1.Text + k;
                 }
                 source.Filter = filter;
                 if (G.RowCount == 0)
@@ -456,7 +456,7 @@ namespace カテゴリページ更新君
             DataTable dt = (DataTable)source.DataSource;
             backup.backup追加(dt,戻す );
 
-            if (!ChekType)
+            if (!テキスト列)
             {
                 MessageBox.Show("追加・置換ができない場所です。\nコピー・ペーストにてお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 Form1.手動 = true;
@@ -502,7 +502,7 @@ namespace カテゴリページ更新君
             BindingSource source = (BindingSource)G.DataSource;
             DataTable dt = (DataTable)source.DataSource;
             backup.backup追加(dt, 戻す);
-            if (!ChekType)
+            if (!テキスト列)
             {
                 MessageBox.Show("追加・置換ができない場所です。\nコピー・ペーストにてお願いします。", "確認", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 Form1.手動 = true;
@@ -548,7 +548,7 @@ namespace カテゴリページ更新君
             BindingSource source = (BindingSource)G.DataSource;
             DataTable dt = (DataTable)source.DataSource;
             backup.backup追加(dt, 戻す);
-            if (!ChekType)
+            if (!テキスト列)
             {
                 
                 // Non-text columns support only exact value swaps, from the comboBox1 ID to the
@@ -685,7 +685,7 @@ namespace カテゴリページ更新君
             BindingSource source = (BindingSource)G.DataSource;
             DataTable dt = (DataTable)source.DataSource;
             backup.backup追加(dt, 戻す);
-            if (!ChekType)
+            if (!テキスト列)
             {
                 if (checkBox1.Checked)
                 {
@@ -772,8 +772,7 @@ namespace カテゴリページ更新君
 
         private void zoom1_Click(object sender, EventArgs e)
         {
-            string r = 編集.ShowMiniForm(textBox1.Text);
-            textBox1.Text = r;
+            textBox1.Text = 編集.ShowMiniForm(textBox1.Text);
         }
    
 
@@ -782,8 +781,7 @@ namespace カテゴリページ更新君
 
         private void zoom2_Click(object sender, EventArgs e)
         {
-            string r = 編集.ShowMiniForm(textBox2.Text);
-            textBox2.Text = r;
+            textBox2.Text = 編集.ShowMiniForm(textBox2.Text);
         }
 
         private void textBox1_MouseDoubleClick(object sender, MouseEventArgs e)
