@@ -261,13 +261,8 @@ namespace カテゴリページ更新君
         public string defaultFlag { get; set; }
         [System.Xml.Serialization.XmlElement("name")]
         public string name { get; set; }
-        /// <summary>
-        /// The property name differs from the element name; the XML binding uses the attribute, so
-        /// renaming the property does not change the wire format but renaming the attribute text
-        /// does.
-        /// </summary>
         [System.Xml.Serialization.XmlElement("captionHeader")]
-        public string lcaptionHeader { get; set; }
+        public string captionHeader { get; set; }
         [System.Xml.Serialization.XmlElement("captionFooter")]
         public string captionFooter { get; set; }
         [System.Xml.Serialization.XmlElement("captionLeft")]
@@ -401,12 +396,8 @@ namespace カテゴリページ更新君
         public string dispItemFlag { get; set; }
         [System.Xml.Serialization.XmlElement("dispPriceFlag")]
         public string dispPriceFlag { get; set; }
-        /// <summary>
-        /// Bound to the "textPosition" element despite the property name; code must use this
-        /// property name to read that value.
-        /// </summary>
         [System.Xml.Serialization.XmlElement("textPosition")]
-        public string textPositiondispPriceFlag { get; set; }
+        public string textPosition { get; set; }
         [System.Xml.Serialization.XmlElement("wrapLength")]
         public string wrapLength { get; set; }
         [System.Xml.Serialization.XmlElement("imageCols")]
