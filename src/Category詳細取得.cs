@@ -16,15 +16,15 @@ namespace カテゴリページ更新君
         /// 指定されたカテゴリの編集ページをブラウザで開き、HTMLを取得する
         /// </summary>
         /// <param name="Cno">カテゴリID</param>
-        /// <param name="catNo">カテゴリセットID（無い場合は空文字）</param>
+        /// <param name="setNo">カテゴリセットID（無い場合は空文字）</param>
         /// <returns>取得したHTML</returns>
-        public static string 詳細取得(string Cno, string catNo)
+        public static string 詳細取得(string Cno, string setNo)
         {
             //******ブラウザで検索
             string post;
             // Without a category set ID the category_set_id parameter is left out of the query
             // entirely rather than sent empty.
-            if (catNo == "")
+            if (setNo == "")
             {
                 // B006 is already percent-encoded and is passed as is; the two IDs are inserted
                 // without encoding.
@@ -34,7 +34,7 @@ namespace カテゴリページ更新君
             else
             {
                 post = string.Format("shop_bid={0}&__event=ES00_001_001&category_set_id={1}&B006=%A5%AB%A5%C6%A5%B4%A5%EA%A5%DA%A1%BC%A5%B8%CA%D4%BD%B8&category_id={2}",
-                    Form1.ShopID, catNo, Cno);
+                    Form1.ShopID, setNo, Cno);
             }
 
 
